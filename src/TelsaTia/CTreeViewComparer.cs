@@ -1,0 +1,43 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+using miroLio;
+
+namespace TelsaTia
+{    
+    /// <summary>
+    /// Orders TreeNodes by Text using culture-sensitive String.Compare; non-TreeNode arguments
+    /// compare as equal.
+    /// </summary>
+    public class CTreeViewComparer : IComparer
+    {
+	    private SortOrder m_eSoltOrder;
+
+        public SortOrder SoltOrder
+	    {
+		    get { return m_eSoltOrder; }
+		    set { m_eSoltOrder = value; }
+	    }
+
+        public CTreeViewComparer()
+        {
+            m_eSoltOrder = SortOrder.Ascending;
+        }
+
+        #region IComparer 멤버
+
+        public int Compare(object x, object y)
+        {
+		    TreeNode tx = x as TreeNode;
+		    TreeNode ty = y as TreeNode;
+
+		    if (tx == null || ty == null)	return 0;
+		    if (SoltOrder == SortOrder.Ascending)	return String.Compare(tx.Text, ty.Text);
+		    return String.Compare(ty.Text, tx.Text);           
+        }
+
+        #endregion
+    }    
+}

@@ -1,0 +1,42 @@
+using Microsoft.Win32;
+
+namespace miroLio
+{
+    /// <summary>
+    /// Static access to the settings key under HKLM, which is created if missing. Writing it needs
+    /// administrator rights.
+    /// </summary>
+    public class wsCRegistry
+    {
+        private wsCRegistry()
+        {
+        }
+        public static string ReadRegistry(string a_strName)
+        {
+            CreateLocalMachineSubKey("SOFTWARE\\CalbeMex");
+            // Missing, empty and non-string values all come back as an empty string, never null.
+            string strValue = CreateLocalMachineSubKey("SOFTWARE\\CalbeMex\\StonManager").GetValue(a_strName, "") as string;
+            if (string.IsNullOrEmpty(strValue) == true)
+            {
+                return string.Empty;
+            }
+            return strValue;
+        }
+	
+        public static void WriteRegistry(string a_strName, string a_strValue)
+        {
+            CreateLocalMachineSubKey("SOFTWARE\\CalbeMex");
+            CreateLocalMachineSubKey("SOFTWARE\\CalbeMex\\StonManager").SetValue(a_strName, a_strValue);
+        }
+
+        public static RegistryKey CreateLocalMachineSubKey(string a_strSubKey)
+        {
+            RegistryKey oSubKey = Registry.LocalMachine.OpenSubKey(a_strSubKey, true);
+            if (oSubKey == null)
+            {
+                oSubKey = Registry.LocalMachine.CreateSubKey(a_strSubKey);
+            }
+            return oSubKey;
+        }
+    }
+}
