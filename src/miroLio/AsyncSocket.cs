@@ -412,4 +412,25 @@ namespace miroLio
             conHandle(this, arg);
         }
     }
+
+    public enum ESOCKET_STATUS
+    {
+        eSOCKET_SUCCESS_CONNECT,
+        eSOCKET_SUCCESS_SEND,
+        eSOCKET_SUCCESS_RECEIVE,
+        eSOCKET_FAIL_CONNECT,
+        eSOCKET_FAIL_SEND,
+        eSOCKET_FAIL_RECEIVE,
+        eSOCKET_TIMEOUT_CONNECT,
+        eSOCKET_TIMEOUT_SEND,
+        eSOCKET_TIMEOUT_RECEIVE
+    }
+
+    public class AsyncSocketResultEventArgs : EventArgs
+    {
+        public ESOCKET_STATUS m_eStatus;
+        public int m_nSize;
+        public byte[] m_arReceiveData;
+        public Exception m_Exception;
+    }
 }

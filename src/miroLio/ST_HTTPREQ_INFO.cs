@@ -28,4 +28,11 @@ namespace miroLio
 			m_unItemID = 0;
 		}
 	}
+
+	public struct ST_HTTP_ADDURL
+	{
+		public string m_szURL;
+		public ulong m_unItemID;
+		public uint m_unFailCount;
+	}
 }

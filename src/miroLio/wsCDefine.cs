@@ -41,4 +41,53 @@ namespace miroLio
         public static string  PROGRAM_START_PATH    = System.Windows.Forms.Application.StartupPath;
         public static int     HOST_RETRY_COUNT      = 5;
     }
+
+    #region 열거형 정의
+    public enum EWCSM_CONTROL_TYPE
+    {
+        eWCSM_NULL = 0,
+        eWCSM_CONTAINER_ROOT,
+        eWCSM_CONTAINER_FOLDER,
+        eWCSM_SERVER_HOST,
+        eWCSM_SERVER_VIRTUALHOST
+    }
+
+    public enum EWCSM_CONNECT_STATE
+    {
+        eWCCS_NULL = 0,
+        eWCCS_CONNECTED
+    }
+
+    public enum EWCSM_MSG
+    {
+        eWCSM_NULL = 0,
+        eWCSM_OK,
+        eWCSM_FAIL,
+        eWCSM_DATAMODEL_HOST_ADD,
+        eWCSM_DATAMODEL_VIRTUALHOST_ADD,
+        eWCSM_DATAMODEL_VALUE_ADD,
+        eWCSM_DATAMODEL_HOST_REQ_FAIL
+    }
+
+    public enum EWCSM_COMMAND_TYPE
+    {
+        eWCCT_NULL = 0,
+        eWCCT_SEL_CHANGED,
+        eWCCT_ITEM_CHANGED,
+        eWCCT_CONNECT_SERVER,
+        eWCCT_DISCONNECT_SERVER
+    }
+
+    public enum EWCSM_SUMMARY_COMMAND_TYPE
+    {
+        eWCSCT_NULL = 0,
+        eWCSCT_SEL_CHANGED,
+        eWCSCT_DISCONNECT
+    }
+
+    public enum EWCSM_PROPERTY_TAG
+    {
+        eWCPTT_SERVERINFO_IP
+    }
+    #endregion
 }

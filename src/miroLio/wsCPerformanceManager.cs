@@ -642,4 +642,69 @@ namespace miroLio
             this.m_nOver4G = (this.m_nOver4G + a_stDistribution.m_nOver4G) / 2;
         }
     }
+
+    public struct ST_FORMVIEW_INFO
+    {
+        public int m_nLeft;
+        public int m_nTop;
+        public int m_nWidth;
+        public int m_nHeight;
+        public int m_nWindowState;
+        public int m_nMainDistance;
+        public int m_nLeftMainDistance;
+        public int m_nLeftDownDistance;
+    }
+
+    public struct ST_HOST_STATISTICS
+    {
+        public ST_HOST_DATA m_stHostData;
+        public ST_HOST_VIRTUALHOST[] m_stVirtualHosts;
+    }
+
+    public struct ST_HOST_MEMORY_POOL_DATA
+    {
+        public long m_nType;
+        public long m_nTotalCount;
+        public long m_nUseCount;
+        public long m_nRemainCount;
+    }
+
+    public struct ST_HOST_PROCESS_MEMORY
+    {
+        public long m_nPeak;
+        public long m_nSize;
+        public long m_nRss;
+    }
+
+    public struct ST_HOST_DB_STATUS
+    {
+        public int m_nQueued;
+        public int m_nUpdate;
+        public int m_nSelect;
+    }
+
+    public struct ST_HOST_REPOSITORY
+    {
+        public int m_nReadAvgTime;
+        public int m_nReadFailureDenyCount;
+        public int m_nWriteFailureDenyCount;
+        public int m_nReadFailPercent;
+        public int m_nWriteFailPercent;
+    }
+
+    public struct ST_HOST_SERVER_SOCKET
+    {
+        public int m_nTotal;
+        public int m_nClosed;
+        public int m_nAccepted;
+        public int m_nEstablished;
+    }
+
+    public struct ST_HOST_CLIENT_SOCKET
+    {
+        public int m_nTotal;
+        public int m_nClosed;
+        public int m_nConnected;
+        public int m_nEstablished;
+    }
 }

@@ -902,4 +902,13 @@ namespace miroLio
         }
     }
     #endregion
+
+    #region ST_LINECHART_INFO
+    public struct ST_LINECHART_INFO
+    {
+        public string m_strDescription;
+        public Color m_LineColor;
+        public bool m_LineDisplay;
+    }
+    #endregion
 }

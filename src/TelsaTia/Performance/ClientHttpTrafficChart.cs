@@ -98,10 +98,10 @@ namespace TelsaTia.Performance
 				}
 			}
 
-			int nRcvBytes = stHostClientHttpTraffic.m_nHttpReqSize;
+			long nRcvBytes = stHostClientHttpTraffic.m_nHttpReqSize;
 			// Sent bytes count the response headers plus the body. Received bytes count only the
 			// request size.
-			int nSndBytes = stHostClientHttpTraffic.m_nHttpResSize + stHostClientHttpTraffic.m_nBodySize;
+			long nSndBytes = stHostClientHttpTraffic.m_nHttpResSize + stHostClientHttpTraffic.m_nBodySize;
 			// At the server-host level, traffic from the unknown virtual host is folded in, so the
 			// server total includes requests that matched no configured host.
 			if( a_stNodeItem.m_eCtrlType == EWCSM_CONTROL_TYPE.eWCSM_SERVER_HOST )

@@ -90,8 +90,8 @@ namespace TelsaTia.Performance
 				}
 			}
 
-			int nRcvBytes = stHostClientHttpTraffic.m_stSslTraffic.m_nSslRecvSize;
-			int nSndBytes = stHostClientHttpTraffic.m_stSslTraffic.m_nSslSendSize;
+			long nRcvBytes = stHostClientHttpTraffic.m_stSslTraffic.m_nSslRecvSize;
+			long nSndBytes = stHostClientHttpTraffic.m_stSslTraffic.m_nSslSendSize;
 			// At the server-host level, SSL traffic of the unknown virtual host is added so the
 			// server figure covers all hosts.
 			if( a_stNodeItem.m_eCtrlType == EWCSM_CONTROL_TYPE.eWCSM_SERVER_HOST )
