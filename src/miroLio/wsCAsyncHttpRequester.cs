@@ -62,7 +62,7 @@ namespace miroLio
             try
             {
                 int nHashCode = this.GetHashCode();
-                int nThreadID = GetCurrentWin32ThreadId();
+                int nThreadID = System.Threading.Thread.CurrentThread.ManagedThreadId;
                 
                 m_bIsUsing = true;
                 // Create the request object. 
