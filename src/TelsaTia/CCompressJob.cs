@@ -108,8 +108,8 @@ namespace TelsaTia
         private void DoCompress(object a_objTemp)
         {            
             string strTempPath = Path.Combine(wsCDefine.PROGRAM_START_PATH, "Temp");
-            string strLogPath = Path.Combine(wsCDefine.PROGRAM_START_PATH, "Temp\\XmlLog");
-            string strBackupPath = Path.Combine(wsCDefine.PROGRAM_START_PATH, "Temp\\Backup");
+            string strLogPath = Path.Combine(strTempPath, "XMLLog");
+            string strBackupPath = Path.Combine(strTempPath, "Backup");
 
             // m_DicFileInfo is not cleared here, so a second run on the same instance reprocesses
             // files from the previous run.
@@ -164,7 +164,7 @@ namespace TelsaTia
 
                         // Any existing zip for the same IP and date is deleted first, so each run
                         // rewrites the archive from scratch.
-                        string strZipFileName = String.Format("{0}\\[{1}]_{2}.zip", strBackupPath, IP, Date);
+                        string strZipFileName = Path.Combine(strBackupPath, String.Format("[{0}]_{1}.zip", IP, Date));
                         if (File.Exists(strZipFileName))
                         {
                             File.Delete(strZipFileName);

@@ -25,6 +25,7 @@ namespace TelsaTia
         private ST_NODE_ITEM m_stPropertySelectedNodeItem = new ST_NODE_ITEM();
         
         private System.Windows.Forms.Timer m_Timer = new System.Windows.Forms.Timer();     
+        private List<TelsaTia.Performance.MemoryPoolGraphForm> m_lstMemoryPoolGraph = new List<TelsaTia.Performance.MemoryPoolGraphForm>();
 
         #endregion
 
@@ -122,6 +123,7 @@ namespace TelsaTia
             m_ServerListForm.TreeView_Host.ImageList = ImageList_Main;
             m_ServerListForm.m_fnOnServerListSelChanged += new EventHandler<ServerListCommandEventArgs>(this.OnServerListForm_ServerListCommand);
             m_SummaryForm.m_fnOnTabPageSelChanged += new EventHandler<TabPageSelChangedEventArgs>(this.OnSummaryForm_TabPageSelChanged);            
+            m_SummaryForm.m_OptionalInfoForm.ListView_MemoryPool.MouseDoubleClick += new MouseEventHandler(this.OnListView_MemoryPool_MouseDoubleClick);
 
             SplitContainer_Main_Left.Panel1.Controls.Add(m_ServerListForm);
             Panel1.Controls.Add(m_SummaryForm);
@@ -362,8 +364,8 @@ namespace TelsaTia
                     case EWCSM_COMMAND_TYPE.eWCCT_DISCONNECT_SERVER:
                         {
                             stNodeItem = e.m_stNodeItem;
-                            m_WineCacheDataModel.RemoveURLByID(stNodeItem.m_unItemID, false);
-                            m_WineCacheDataModel.RemoveByKey(stNodeItem.m_unItemID, false);
+                            m_WineCacheDataModel.RemoveURLByID(stNodeItem.m_unItemID, true);
+                            m_WineCacheDataModel.RemoveByKey(stNodeItem.m_unItemID, true);
                             // As above, the current node is set before ClearDisplayInfo so the
                             // cleared view belongs to the disconnected host.
                             m_stCurUpdateNodeItem = stNodeItem;
@@ -662,6 +664,10 @@ namespace TelsaTia
                         m_SummaryForm.ReDrawGraphs();
 
                         m_SummaryForm.UpdateOptionalData(stGraphHostItem);
+                        foreach (TelsaTia.Performance.MemoryPoolGraphForm memoryPoolGraph in m_lstMemoryPoolGraph)
+                        {
+                            memoryPoolGraph.AddGraphHostItem(stGraphHostItem, true);
+                        }
                         break;
                     case EWCSM_MSG.eWCSM_DATAMODEL_HOST_ADD:
                         m_SummaryForm.AddHost(e.m_strKey, e.m_unHostID);  
@@ -742,10 +748,23 @@ namespace TelsaTia
 
         private void OnListView_MemoryPool_MouseDoubleClick(object sender, MouseEventArgs e)
         {
+            ListViewItem lvItem = ((ListView)sender).GetItemAt(e.X, e.Y);
+            // Header rows carry no Tag; only pool entries open a graph.
+            if (lvItem == null || lvItem.Tag == null)
+            {
+                return;
+            }
+
+            ST_MEMORYPOOL_ITEM stMemoryItem = (ST_MEMORYPOOL_ITEM)lvItem.Tag;
+            TelsaTia.Performance.MemoryPoolGraphForm memoryPoolGraph = new TelsaTia.Performance.MemoryPoolGraphForm(stMemoryItem.m_strMemotyType, stMemoryItem.m_nMemoryID);
+            memoryPoolGraph.BeforeFormClosed += new EventHandler<EventArgs>(this.OnMemoryPoolGraph_BeforeFormClosed);
+            m_lstMemoryPoolGraph.Add(memoryPoolGraph);
+            memoryPoolGraph.Show();
         }
 
         private void OnMemoryPoolGraph_BeforeFormClosed(object sender, System.EventArgs e)
         {
+            m_lstMemoryPoolGraph.Remove((TelsaTia.Performance.MemoryPoolGraphForm)sender);
         }
 
         /// <summary>

@@ -186,6 +186,7 @@ namespace TelsaTia
                 XmlDocument xml_doc = new XmlDocument();
                 // Parsing before Save means a malformed string never overwrites the existing file.
                 xml_doc.LoadXml(xml);
+                CreateTempPath();
                 xml_doc.Save(m_strOptionFilePath);
             }
             catch (Exception e)

@@ -35,6 +35,8 @@ namespace TelsaTia
                 Application.ApplicationExit += new EventHandler(OnApplication_ApplicationExit);
                 // МЊДсРЧ HttpRequest Queue ЛчПы
                 wsCHttpRequestQueue.InitializeQueue();
+                // 지난 XML 로그를 압축 백업한다.
+                new CCompressJob().CheckStartTime();
 
 
                 // Blocks until the main form closes; the queue set up just before has to stay

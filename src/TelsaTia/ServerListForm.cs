@@ -1025,7 +1025,7 @@ namespace TelsaTia
             {
                 // Removing a node also removes its whole subtree, which is why the folder prompt
                 // warns about everything inside it.
-                TreeView_Host.Nodes.Remove(treeNode);
+                treeNode.Remove();
             }
         }
 
@@ -1359,7 +1359,7 @@ namespace TelsaTia
 
                         if (DialogResult.Yes == MessageBox.Show(this, szMsg, "삭제 확인", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                         {
-                            TreeView_Host.Nodes.Remove(selectedNode);
+                            selectedNode.Remove();
                         }
                     }
                     break;

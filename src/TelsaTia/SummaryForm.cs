@@ -45,7 +45,7 @@ namespace TelsaTia
         CWineCacheDataModel m_WineCacheDataModel;
 
         LineChartColorDisplayForm m_LineChartColorForm;
-        TelsaTia.Performance.OptionalInfoForm m_OptionalInfoForm;
+        public TelsaTia.Performance.OptionalInfoForm m_OptionalInfoForm;
 
         public event EventHandler<TabPageSelChangedEventArgs> m_fnOnTabPageSelChanged;
 

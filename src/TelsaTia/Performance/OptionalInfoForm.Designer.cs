@@ -8,7 +8,7 @@ namespace TelsaTia.Performance
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.SplitContainer splitContainer1;
         private System.Windows.Forms.ListView ListView_Distribution;
-        private System.Windows.Forms.ListView ListView_MemoryPool;
+        public System.Windows.Forms.ListView ListView_MemoryPool;
 
         /// <summary>
         /// 사용 중인 모든 리소스를 정리합니다.
