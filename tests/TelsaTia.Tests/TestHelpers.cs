@@ -6,6 +6,7 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using miroLio;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -50,6 +51,90 @@ namespace TelsaTia.Tests
         }
     }
 
+    // The program from its start, as Program.Main builds it, on a fresh Temp folder unless told to keep it.
+    public sealed class RunningProgram : IDisposable
+    {
+        public static readonly string TEMP_PATH = Path.Combine(Application.StartupPath, "Temp");
+        public readonly MainForm m_Form;
+        public readonly ServerListForm m_ServerList;
+        public readonly SummaryForm m_Summary;
+        public readonly CWineCacheDataModel m_Model;
+
+        public RunningProgram(bool a_bKeepTemp = false)
+        {
+            if (!a_bKeepTemp && Directory.Exists(TEMP_PATH)) Directory.Delete(TEMP_PATH, true);
+            wsCHttpRequestQueue.InitializeQueue();
+            m_Form = new MainForm();
+            m_Form.Show();
+            m_ServerList = UI.Field<ServerListForm>(m_Form, "m_ServerListForm");
+            m_Summary = UI.Field<SummaryForm>(m_Form, "m_SummaryForm");
+            m_Model = UI.Field<CWineCacheDataModel>(m_Form, "m_WineCacheDataModel");
+        }
+
+        public TreeView Tree { get { return m_ServerList.TreeView_Host; } }
+
+        public void Menu(string a_strHandler, object a_objSender = null)
+        {
+            UI.Call(m_ServerList, a_strHandler, a_objSender, EventArgs.Empty);
+        }
+
+        // Right-click a node and choose "서버 추가" or "폴더 추가"; the label edit that follows is left as it is.
+        public TreeNode Add(string a_strHandler, TreeNode a_tnParent)
+        {
+            Tree.SelectedNode = a_tnParent;
+            Menu(a_strHandler);
+            Tree.SelectedNode.EndEdit(true);
+            return Tree.SelectedNode;
+        }
+
+        // Types a value into the property grid row of that label, as the grid reports it to MainForm.
+        public void EditGrid(string a_strLabel, string a_strValue)
+        {
+            PropertyGrid grid = UI.Field<PropertyGrid>(m_Form, "propertyGrid");
+            GridItem item = grid.SelectedGridItem;
+            while (item.Parent != null) item = item.Parent;
+            item = Find(item, a_strLabel);
+            object objOld = item.Value;
+            item.PropertyDescriptor.SetValue(grid.SelectedObject, a_strValue);
+            m_Form.OnPropertyValueChanged(grid, new PropertyValueChangedEventArgs(item, objOld));
+        }
+
+        static GridItem Find(GridItem a_Item, string a_strLabel)
+        {
+            if (a_Item.Label == a_strLabel) return a_Item;
+            foreach (GridItem child in a_Item.GridItems)
+            {
+                GridItem found = Find(child, a_strLabel);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        // Adds a server for the stand-in, connects it from the tree menu and waits for its virtual hosts.
+        public TreeNode Connect(StandIn a_StandIn)
+        {
+            TreeNode tnHost = Add("OnCtxMenu_AddServer", m_ServerList.GetRootNode());
+            EditGrid("IP", "127.0.0.1");
+            EditGrid("Port", a_StandIn.m_nPort.ToString());
+            Tree.SelectedNode = tnHost;
+            Menu("OnCtxMenu_Connect");
+            Assert.True(UI.Pump(() => tnHost.Nodes.Count == 2));
+            return tnHost;
+        }
+
+        public string Url(StandIn a_StandIn)
+        {
+            return string.Format("http://127.0.0.1:{0}/monitoring/realtime?type=xml&extra=on", a_StandIn.m_nPort);
+        }
+
+        public void Dispose()
+        {
+            // What FormClosed does, without the closing question.
+            UI.Call(m_Form, "OnMainForm_FormClosed", m_Form, null);
+            m_Form.Dispose();
+        }
+    }
+
     public static class UI
     {
         // Runs the message loop until the condition holds or the time is up.
@@ -63,6 +148,26 @@ namespace TelsaTia.Tests
                 Thread.Sleep(20);
             }
             return true;
+        }
+
+        // Answers the next message box or dialog with that caption from inside its modal loop.
+        public static Func<bool> Answer(string a_strCaption, DialogResult a_eAnswer)
+        {
+            bool bAnswered = false;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form.Text != a_strCaption || !form.Visible) continue;
+                    timer.Stop();
+                    bAnswered = true;
+                    form.DialogResult = a_eAnswer;
+                    return;
+                }
+            };
+            timer.Start();
+            return () => bAnswered;
         }
 
         public static T Field<T>(object a_obj, string a_strName)
