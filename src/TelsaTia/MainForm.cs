@@ -517,6 +517,8 @@ namespace TelsaTia
             }
 
             ST_FORMVIEW_INFO stFormViewInfo = m_OptionsForm.m_stFormViewInfo;
+            // The saved position is used as it is; Mono would otherwise center the window after Load.
+            this.StartPosition = FormStartPosition.Manual;
             this.Left = stFormViewInfo.m_nLeft;
             this.Top = stFormViewInfo.m_nTop;
             this.Width = stFormViewInfo.m_nWidth;

@@ -127,8 +127,15 @@ namespace TelsaTia.Tests
             return string.Format("http://127.0.0.1:{0}/monitoring/realtime?type=xml&extra=on", a_StandIn.m_nPort);
         }
 
+        // The chart slot at that column and row: chart panel, combo box and "Info" button.
+        public Panel Slot(int a_nColumn, int a_nRow)
+        {
+            return (Panel)UI.Field<TableLayoutPanel>(m_Summary, "TableLayoutPanel_Row" + a_nRow).Controls[a_nColumn];
+        }
+
         public void Dispose()
         {
+            if (m_Form.IsDisposed) return;
             // What FormClosed does, without the closing question.
             UI.Call(m_Form, "OnMainForm_FormClosed", m_Form, null);
             m_Form.Dispose();
