@@ -161,6 +161,7 @@ namespace CacheServerStub
                     {
                         s_SendPool.Return(arSend);
                     }
+                    Console.WriteLine("{0:HH:mm:ss} {1} {2} {3}", DateTime.Now, strHost, arLines[0], nCode);
                     if (conn.m_strVhost != null || nCode == 404 && !IsOwnPath(arRequest[1]))
                     {
                         ServedRequest stServed = new ServedRequest();
