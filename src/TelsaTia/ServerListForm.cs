@@ -818,6 +818,9 @@ namespace TelsaTia
             // The menu is rebuilt on every open, so each node type shows only its own commands.
             // Root, no selection and a tagless node are handled first.
             contextMenu_ServerList.Items.Clear();
+            // Mono opens the menu before NodeMouseClick selects the right-clicked node, so that node is selected here.
+            TreeNode tnClickedNode = TreeView_Host.GetNodeAt(TreeView_Host.PointToClient(Cursor.Position));
+            if (tnClickedNode != null) TreeView_Host.SelectedNode = tnClickedNode;
             TreeNode selectedNode = TreeView_Host.SelectedNode;
 
             if (selectedNode == m_RootNode)

@@ -80,6 +80,25 @@ namespace TelsaTia.Tests
         }
 
         [Fact]
+        public void RightClickOpensTheMenuOfTheNodeUnderTheMouse()
+        {
+            using (RunningProgram program = new RunningProgram())
+            {
+                TreeNode tnRoot = program.m_ServerList.GetRootNode();
+                TreeNode tnFolder = program.Add("OnCtxMenu_AddFolder", tnRoot);
+                TreeNode tnServer = program.Add("OnCtxMenu_AddServer", tnRoot);
+                ContextMenuStrip menu = UI.Field<ContextMenuStrip>(program.m_ServerList, "contextMenu_ServerList");
+
+                Rectangle rcFolder = tnFolder.Bounds;
+                Cursor.Position = program.Tree.PointToScreen(new Point(rcFolder.X + 5, rcFolder.Y + rcFolder.Height / 2));
+                UI.Call(program.m_ServerList, "contextMenu_ServerList_Opening", menu, new System.ComponentModel.CancelEventArgs());
+                Assert.Same(tnFolder, program.Tree.SelectedNode);
+                Assert.Contains(UI.Field<ToolStripMenuItem>(program.m_ServerList, "ctxMenuItem_AddServer"), menu.Items.Cast<ToolStripItem>());
+                Assert.DoesNotContain(UI.Field<ToolStripMenuItem>(program.m_ServerList, "ctxMenuItem_Connect"), menu.Items.Cast<ToolStripItem>());
+            }
+        }
+
+        [Fact]
         public void DuplicatesAServerAndAFolderWithItsServers()
         {
             using (RunningProgram program = new RunningProgram())
