@@ -281,7 +281,8 @@ namespace CacheServerStub
             sb.AppendFormat("<Memory SystemFree='{0}' Secured='0' CacheLimit='0' />", Get(dicMem, "MemFree") * 1024);
             sb.AppendFormat("<UnknownVirtualHost><ClientTraffic>{0}</ClientTraffic>{1}</UnknownVirtualHost>", Sizes(arUnknown), Responses("HttpResponse", arUnknown));
             sb.AppendFormat("<SystemResource><CPU><Kernel>{0}</Kernel><User>{1}</User><Idle>{2}</Idle></CPU><Memory><Total>{3}</Total><Free>{4}</Free></Memory></SystemResource>",
-                (arDelta[2] + arDelta[5] + arDelta[6]) * 100 / nCpuTotal, (arDelta[0] + arDelta[1]) * 100 / nCpuTotal, (arDelta[3] + arDelta[4]) * 100 / nCpuTotal,
+                // CPU shares in hundredths of a percent.
+                (arDelta[2] + arDelta[5] + arDelta[6]) * 10000 / nCpuTotal, (arDelta[0] + arDelta[1]) * 10000 / nCpuTotal, (arDelta[3] + arDelta[4]) * 10000 / nCpuTotal,
                 Get(dicMem, "MemTotal") * 1024, Get(dicMem, "MemFree") * 1024);
             sb.AppendFormat("<MemoryPool>{0}{1}</MemoryPool>", s_RecvPool.ToXml("Small"), s_SendPool.ToXml("Mid"));
             sb.AppendFormat("<ProcessMemory Peak='{0}' Size='{1}' RSS='{2}' />", Get(dicSelf, "VmPeak"), Get(dicSelf, "VmSize"), Get(dicSelf, "VmRSS"));
