@@ -93,7 +93,7 @@ namespace TelsaTia.Tests
                 string strRecvRow = null;
                 MemoryPoolGraphForm graph = null;
                 string strGraphLabel = null;
-                bool bGraphDropped = false;
+                bool bGraphDropped;
 
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
                 timer.Tick += (s, e) =>
@@ -113,12 +113,14 @@ namespace TelsaTia.Tests
                     TaskChart chart = UI.Field<TaskChart>(graph, "m_LineChart");
                     UI.Pump(() => chart.LabelForInformation.StartsWith("Total : "), 5);
                     strGraphLabel = chart.LabelForInformation;
-                    graph.Close();
-                    bGraphDropped = !UI.Field<System.Collections.IList>(program.m_Form, "m_lstMemoryPoolGraph").Contains(graph);
                     details.Close();
                 };
                 timer.Start();
                 UI.Call(program.m_Summary, "OnCtxMenu_ShowOptionalForm", null, EventArgs.Empty);
+
+                // The graph outlives the details window until it is closed itself.
+                graph.Close();
+                bGraphDropped = !UI.Field<System.Collections.IList>(program.m_Form, "m_lstMemoryPoolGraph").Contains(graph);
 
                 Assert.Equal("4096", strRecvRow);
                 Assert.Equal("MemoryPool Small : 4096", graph.Text);

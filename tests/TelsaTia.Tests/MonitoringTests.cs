@@ -26,7 +26,7 @@ namespace TelsaTia.Tests
             using (Form mainControl = new Form())
             {
                 // Joined as MainForm joins them: the queue hands results to the main control's thread.
-                wsCHttpRequestQueue.InitializeQueue();
+                UI.InitializeQueueOnce();
                 mainControl.Show();
                 wsCHttpRequestQueue.SetMainControl(mainControl);
                 CWineCacheDataModel model = new CWineCacheDataModel();

@@ -8,8 +8,8 @@ namespace TelsaTia.Tests
         [Fact]
         public void MainWindowOpensWithTheHostsTree()
         {
-            // As Program.Main: the request queue first, then the main form; Show raises Load as Application.Run does.
-            wsCHttpRequestQueue.InitializeQueue();
+            // As Program.Main: the request queue first (once a process), then the main form; Show raises Load as Application.Run does.
+            UI.InitializeQueueOnce();
             using (MainForm form = new MainForm())
             {
                 form.Show();

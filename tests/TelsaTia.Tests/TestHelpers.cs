@@ -63,7 +63,7 @@ namespace TelsaTia.Tests
         public RunningProgram(bool a_bKeepTemp = false)
         {
             if (!a_bKeepTemp && Directory.Exists(TEMP_PATH)) Directory.Delete(TEMP_PATH, true);
-            wsCHttpRequestQueue.InitializeQueue();
+            UI.InitializeQueueOnce();
             m_Form = new MainForm();
             m_Form.Show();
             m_ServerList = UI.Field<ServerListForm>(m_Form, "m_ServerListForm");
@@ -144,6 +144,16 @@ namespace TelsaTia.Tests
 
     public static class UI
     {
+        private static bool s_bQueueStarted;
+
+        // Program.Main starts the request queue once a process; its workers hold pool threads for good.
+        public static void InitializeQueueOnce()
+        {
+            if (s_bQueueStarted) return;
+            s_bQueueStarted = true;
+            wsCHttpRequestQueue.InitializeQueue();
+        }
+
         // Runs the message loop until the condition holds or the time is up.
         public static bool Pump(Func<bool> a_fnDone, int a_nSeconds = 15)
         {
