@@ -17,9 +17,6 @@ namespace miroLio
         private AsyncCallback m_AsyncResponseCallback;
         private System.Timers.Timer m_CheckAsyncTime;
 
-        [DllImport("Kernel32", EntryPoint = "GetCurrentThreadId", ExactSpelling = true)]
-        public static extern int GetCurrentWin32ThreadId();
-
         public wsCAsyncHttpRequester()
         {
             m_AsyncResponseCallback = new AsyncCallback(AsyncResponseCallBack);

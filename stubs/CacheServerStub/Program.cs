@@ -276,7 +276,7 @@ namespace CacheServerStub
 
             StringBuilder sb = new StringBuilder();
             sb.AppendFormat("<Host Version='stub-1.0' Name='{0}' Status='Healthy' Uptime='{1}' ClientResTotalTimeRes='{2}' ClientResTotalTimeComplete='{3}'>",
-                SecurityElementEscape(Environment.MachineName), (int)(dtNow - s_dtStart).TotalSeconds, Average(arAll, r => r.m_nTimeRes), Average(arAll, r => r.m_nTimeComplete));
+                System.Security.SecurityElement.Escape(Environment.MachineName), (int)(dtNow - s_dtStart).TotalSeconds, Average(arAll, r => r.m_nTimeRes), Average(arAll, r => r.m_nTimeComplete));
             sb.Append("<Extra>");
             sb.AppendFormat("<Memory SystemFree='{0}' Secured='0' CacheLimit='0' />", Get(dicMem, "MemFree") * 1024);
             sb.AppendFormat("<UnknownVirtualHost><ClientTraffic>{0}</ClientTraffic>{1}</UnknownVirtualHost>", Sizes(arUnknown), Responses("HttpResponse", arUnknown));
@@ -327,11 +327,6 @@ namespace CacheServerStub
         static int Average(ServedRequest[] a_arServed, Func<ServedRequest, int> a_fnValue)
         {
             return a_arServed.Length == 0 ? 0 : (int)a_arServed.Average(a_fnValue);
-        }
-
-        static string SecurityElementEscape(string a_strText)
-        {
-            return System.Security.SecurityElement.Escape(a_strText);
         }
 
         // "Key:   1234 kB" lines of /proc files, values in kB as the kernel writes them.
