@@ -381,6 +381,11 @@ namespace TelsaTia
                 e.CancelEdit = true;
                 return;
             }
+
+            // Mono begins an edit on the mouse-down at the selected node, which swallows a
+            // double-click; a rename starts from F2 or the menu, with no button held.
+            if (Control.MouseButtons != MouseButtons.None)
+                e.CancelEdit = true;
         }
 
         private void OnTreeView_Host_NodeLabelEditEventHandler(object sender, NodeLabelEditEventArgs e)
