@@ -111,8 +111,8 @@ namespace TelsaTia
             string strLogPath = Path.Combine(strTempPath, "XMLLog");
             string strBackupPath = Path.Combine(strTempPath, "Backup");
 
-            // m_DicFileInfo is not cleared here, so a second run on the same instance reprocesses
-            // files from the previous run.
+            // Both are cleared, so a second run on the same instance sees only the files it finds.
+            m_DicFileInfo.Clear();
             m_lstZipFiles.Clear();
             try
             {
@@ -162,21 +162,17 @@ namespace TelsaTia
                         // 담은 ZIP FileInfo
                         List<FileInfo> lfi = ddi[Date];
 
-                        // Any existing zip for the same IP and date is deleted first, so each run
-                        // rewrites the archive from scratch.
+                        // An existing zip for the same IP and date is opened and added to, so
+                        // the logs of an earlier run stay in it.
                         string strZipFileName = Path.Combine(strBackupPath, String.Format("[{0}]_{1}.zip", IP, Date));
-                        if (File.Exists(strZipFileName))
-                        {
-                            File.Delete(strZipFileName);
-                        }
-                        m_lstZipFiles.Add(strZipFileName);
 
                         if (false == CompressFiles(strZipFileName, lfi, false, "", ""))
                         {
-                            // A failed archive ends this IP's remaining dates only. The delete
-                            // loop below still removes every collected file, zipped or not.
+                            // A failed archive ends this IP's remaining dates only. Their files
+                            // stay, as the delete loop below removes only zipped groups.
                             break;
                         }
+                        m_lstZipFiles.Add(strZipFileName);
                         Console.WriteLine(strZipFileName);
                     }
                 }
@@ -187,6 +183,10 @@ namespace TelsaTia
                     Dictionary<string, List<FileInfo>> Dic = m_DicFileInfo[IP];
                     foreach (string Date in Dic.Keys)
                     {
+                        if (!m_lstZipFiles.Contains(Path.Combine(strBackupPath, String.Format("[{0}]_{1}.zip", IP, Date))))
+                        {
+                            continue;
+                        }
                         List<FileInfo> lfi = Dic[Date];
                         foreach (FileInfo fi in lfi)
                         {
@@ -211,7 +211,7 @@ namespace TelsaTia
         {
             try
             {
-                // Closes any archive left open by an earlier failed call before opening a new one.
+                // Closes any archive still open before opening a new one.
                 if (m_ZipFile != null)
                 {
                     m_ZipFile.Close();
@@ -273,6 +273,15 @@ namespace TelsaTia
             {
                 Console.WriteLine(ex.Message);
                 return false;
+            }
+            finally
+            {
+                // A failed check or update still releases the archive file.
+                if (m_ZipFile != null)
+                {
+                    m_ZipFile.Close();
+                    m_ZipFile = null;
+                }
             }
             return true;
         }

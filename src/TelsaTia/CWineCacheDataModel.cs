@@ -337,11 +337,12 @@ namespace TelsaTia
         private void AddEmptyHostData(string a_strUrl, ulong a_unHostID)
         {
             
-            // Only the first data set whose URL matches receives the empty sample; nothing is
-            // added when the host has never reported successfully.
+            // Only the data set of the failed item receives the empty sample, even when another
+            // item polls the same URL; nothing is added when the host has never reported
+            // successfully.
             foreach (var hostDataSet in m_DicHostDataSet.Values)
             {
-                if (hostDataSet.m_strUrl == a_strUrl)
+                if (hostDataSet == GetHostDataSet(a_unHostID))
                 {
                     hostDataSet.AddEmptyItem(DateTime.Now);
                     SendDataModelEventMessage(EWCSM_MSG.eWCSM_DATAMODEL_HOST_REQ_FAIL, a_unHostID, hostDataSet.m_strKey, "", null);

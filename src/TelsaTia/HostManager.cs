@@ -266,7 +266,8 @@ namespace TelsaTia
         }
 
         /// <summary>
-        /// Adds a gap marker to every history so they stay aligned in time.
+        /// Adds a gap marker to every history so they stay aligned in time, and raises
+        /// m_nMaxCount with them so a later new domain is padded to the same length.
         /// </summary>
         public void AddEmptyItem(DateTime a_dtTime)
         {
@@ -276,6 +277,10 @@ namespace TelsaTia
             foreach (string key in m_DicVirtualHost.Keys)
             {
                 m_DicVirtualHost[key].AddEmptyItem(a_dtTime);
+                if (m_DicVirtualHost[key].Count > m_nMaxCount)
+                {
+                    m_nMaxCount = m_DicVirtualHost[key].Count;
+                }
             }
         }
     }

@@ -14,6 +14,10 @@ namespace TelsaTia
         private bool[] m_bLineChartInfoBackList;
         public bool m_bIsDisplay;
         private bool m_bIsClose = false;
+        /// <summary>
+        /// The header checkbox, made at the first header paint and kept for later paints.
+        /// </summary>
+        private CheckBox m_CheckBoxHeader = null;
 
         public LineChartColorDisplayForm()
         {
@@ -125,8 +129,13 @@ namespace TelsaTia
         {
             if (e.ColumnIndex == 0)
             {
-                CheckBox checkBoxHeader = new CheckBox();
-                checkBoxHeader.Checked = true;
+                bool bIsNew = (m_CheckBoxHeader == null);
+                if (bIsNew)
+                {
+                    m_CheckBoxHeader = new CheckBox();
+                    m_CheckBoxHeader.Checked = true;
+                }
+                CheckBox checkBoxHeader = m_CheckBoxHeader;
 
                 ListView_Display.SuspendLayout();
                 e.DrawBackground();
@@ -140,13 +149,16 @@ namespace TelsaTia
                 checkBoxHeader.Size = new Size(checkBoxHeader.GetPreferredSize(new Size(e.Bounds.Width-1, e.Bounds.Height)).Width + 1, e.Bounds.Height);
                 checkBoxHeader.Location = new Point(4, 0);
 
-                ListView_Display.Controls.Add(checkBoxHeader);
+                if (bIsNew)
+                {
+                    ListView_Display.Controls.Add(checkBoxHeader);
+                    checkBoxHeader.Click += new EventHandler(ListView_Header_CheckBox_AllCheck);
+                }
                 checkBoxHeader.Show();
                 checkBoxHeader.BringToFront();
                 this.Visible = true;
 
                 e.DrawText(TextFormatFlags.VerticalCenter);
-                checkBoxHeader.Click += new EventHandler(ListView_Header_CheckBox_AllCheck);
                 ListView_Display.ResumeLayout(true);
             }
             else

@@ -46,7 +46,7 @@ namespace TelsaTia
                 return;
             }
 
-            if (!int.TryParse(TextBox_Port.Text.Trim(), out nPort))
+            if (!int.TryParse(TextBox_Port.Text.Trim(), out nPort) || nPort < IPEndPoint.MinPort || nPort > IPEndPoint.MaxPort)
             {
                 MessageBox.Show("정확한 Port 를 입력해 주세요.", "Port 확인");
                 TextBox_Port.Select();

@@ -72,9 +72,13 @@ namespace TelsaTia
             }
             else if (e.ChangedItem.Label == "Port" && bAllow == true)
             {
-                // uint.Parse throws on text that is not a non-negative whole number within the
-                // uint range. This handler has no try block, so the exception leaves it.
-                stChangedItem.m_unHostPort = uint.Parse(e.ChangedItem.Value.ToString());
+                // Text that is not a non-negative whole number within the uint range leaves the
+                // port as it was.
+                uint unPort;
+                if (uint.TryParse(e.ChangedItem.Value.ToString(), out unPort))
+                {
+                    stChangedItem.m_unHostPort = unPort;
+                }
             }
             else if (e.ChangedItem.Label == "Host Name" && bAllow == true)
             {
@@ -176,7 +180,12 @@ namespace TelsaTia
             }
 
             // Each host sample is paired with the virtual host entry at the same index, so both
-            // arrays are walked with one counter.
+            // arrays are walked with one counter. When their lengths differ, drawing is skipped
+            // rather than indexing past the shorter one.
+            if (hostItems.Length != hostvirtualitems.Length)
+            {
+                return;
+            }
             for (int i = 0; i < hostItems.Length; i++)
             {
                 //Graph

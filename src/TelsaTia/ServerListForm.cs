@@ -443,9 +443,9 @@ namespace TelsaTia
 
         private void TreeView_Host_DragEnter(object sender, DragEventArgs e)
         {
-            // Drops are refused while a virtual host is selected; ItemDrag selects the dragged
-            // node before dragging begins.
-            if(((ST_NODE_ITEM)TreeView_Host.SelectedNode.Tag).m_eCtrlType == EWCSM_CONTROL_TYPE.eWCSM_SERVER_VIRTUALHOST)
+            // Drops are refused while a virtual host or no node is selected; ItemDrag selects the
+            // dragged node before dragging begins, so no selection means a drag from outside.
+            if(TreeView_Host.SelectedNode == null || ((ST_NODE_ITEM)TreeView_Host.SelectedNode.Tag).m_eCtrlType == EWCSM_CONTROL_TYPE.eWCSM_SERVER_VIRTUALHOST)
             {
                 return;
             }
@@ -1077,9 +1077,9 @@ namespace TelsaTia
             {
                 TreeNode tnCopyTarget;
 
-                // A copied host keeps its key, display name and description, but gets a new ID, an
-                // empty host name and the default port, and starts disconnected.
-                tnCopyTarget = CreateHostNode(string.Empty,  stNodeInfo.m_strHostKey, stNodeInfo.m_szDisplayName, stNodeInfo.m_szDesc, 0);
+                // A copied host keeps its key, host name, port, display name and description, but
+                // gets a new ID and starts disconnected.
+                tnCopyTarget = CreateHostNode(stNodeInfo.m_szHostName,  stNodeInfo.m_strHostKey, stNodeInfo.m_szDisplayName, stNodeInfo.m_szDesc, stNodeInfo.m_unHostPort);
 
                 tnSrcNode.Parent.Nodes.Add(tnCopyTarget);
 
@@ -1116,7 +1116,7 @@ namespace TelsaTia
                 }
                 else // 아니면 추가
                 {
-                    TreeNode tnCopyTarget = CreateHostNode(string.Empty, stNodeInfo2.m_strHostKey, stNodeInfo2.m_szDisplayName, stNodeInfo2.m_szDesc, 0);
+                    TreeNode tnCopyTarget = CreateHostNode(stNodeInfo2.m_szHostName, stNodeInfo2.m_strHostKey, stNodeInfo2.m_szDisplayName, stNodeInfo2.m_szDesc, stNodeInfo2.m_unHostPort);
                     tnNewNode.Nodes.Add(tnCopyTarget);
                 }
             }

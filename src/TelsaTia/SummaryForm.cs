@@ -45,6 +45,7 @@ namespace TelsaTia
         CWineCacheDataModel m_WineCacheDataModel;
 
         LineChartColorDisplayForm m_LineChartColorForm;
+        ContextMenu m_ctxMenuTab = null;
         public TelsaTia.Performance.OptionalInfoForm m_OptionalInfoForm;
 
         public event EventHandler<TabPageSelChangedEventArgs> m_fnOnTabPageSelChanged;
@@ -109,7 +110,13 @@ namespace TelsaTia
                 new MenuItem("페이지 닫기",closePage),
                 new MenuItem("상세 정보 보기",optionalPage),      
             };
+            // The menu of the previous click has closed by now, so it is released here.
+            if (m_ctxMenuTab != null)
+            {
+                m_ctxMenuTab.Dispose();
+            }
             ContextMenu ctxMenu = new ContextMenu(items);
+            m_ctxMenuTab = ctxMenu;
             // Tabs are scanned from last to first; if the click lands on no tab header, the
             // current selection stays and the menu still opens.
             int i = tcContainer.TabPages.Count - 1;
@@ -587,7 +594,7 @@ namespace TelsaTia
             {
                 String str = TempCombo.Items[e.Index].ToString();
 
-                // A new Font and brush are created on every item draw and not disposed.
+                // A new Font is created on every item draw and disposed at its end.
                 Font fileListFont = new Font("Gulim", 9f, FontStyle.Bold);
 
                 g.DrawString(str, fileListFont, Brushes.LightYellow, rect.X + 2, rect.Top + 2);
@@ -608,13 +615,16 @@ namespace TelsaTia
                             if (LineChartControl == null 
                                 || !str.Equals(LineChartControl.ToString()))
                             {
-                                g.FillRectangle(new SolidBrush(
-                                    Color.FromArgb(130, 130, 130)), rect.X + 1, rect.Y, rect.Width - 1, rect.Height);
+                                using (SolidBrush brush = new SolidBrush(Color.FromArgb(130, 130, 130)))
+                                {
+                                    g.FillRectangle(brush, rect.X + 1, rect.Y, rect.Width - 1, rect.Height);
+                                }
                                 g.DrawString(str, fileListFont, Brushes.Black, rect.X + 2, rect.Top + 2);
                             }
                         }
                     }
                 }
+                fileListFont.Dispose();
             }
             e.DrawFocusRectangle();
         }

@@ -32,6 +32,20 @@ namespace TelsaTia.Tests
         }
 
         [Fact]
+        public void LoginRefusesAPortOutOfRange()
+        {
+            using (LoginForm login = new LoginForm())
+            {
+                UI.Field<ComboBox>(login, "ComboBox_IP").Text = "127.0.0.1";
+                UI.Field<TextBox>(login, "TextBox_Port").Text = "70000";
+                Func<bool> fnAnswered = UI.Answer("Port 확인", DialogResult.OK);
+                UI.Call(login, "OnButton_Ok_Click", null, EventArgs.Empty);
+                Assert.True(fnAnswered());
+                Assert.NotEqual(DialogResult.OK, login.DialogResult);
+            }
+        }
+
+        [Fact]
         public void ConnectingAServerWithoutAnAddressSaysSoAndPollsNothing()
         {
             using (RunningProgram program = new RunningProgram())

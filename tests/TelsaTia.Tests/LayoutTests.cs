@@ -59,6 +59,16 @@ namespace TelsaTia.Tests
                 Assert.True(display.Visible);
                 Assert.Equal(new[] { "Req", "Res" }, lines.Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text));
 
+                // Each header paint keeps the one header checkbox and its state.
+                using (System.Drawing.Graphics g = lines.CreateGraphics())
+                {
+                    DrawListViewColumnHeaderEventArgs paint = new DrawListViewColumnHeaderEventArgs(g, new System.Drawing.Rectangle(0, 0, 20, 20), 0, lines.Columns[0], ListViewItemStates.Default, System.Drawing.Color.Black, System.Drawing.Color.White, lines.Font);
+                    UI.Call(display, "ListView_Display_DrawColumnHeader", lines, paint);
+                    lines.Controls.OfType<CheckBox>().Single().Checked = false;
+                    UI.Call(display, "ListView_Display_DrawColumnHeader", lines, paint);
+                    Assert.False(lines.Controls.OfType<CheckBox>().Single().Checked);
+                }
+
                 lines.Items[0].Checked = false;
                 UI.Call(display, "Button_Save_Click", null, System.EventArgs.Empty);
                 Assert.False(display.Visible);

@@ -137,5 +137,29 @@ namespace TelsaTia.Tests
             }
             Assert.True(File.Exists(Path.Combine(XML_LOG_PATH, "notes.xml")));
         }
+
+        [Fact]
+        public void BackupAddsToAnEarlierZipAndKeepsTheLogsOfAGroupItCouldNotZip()
+        {
+            if (Directory.Exists(RunningProgram.TEMP_PATH)) Directory.Delete(RunningProgram.TEMP_PATH, true);
+            Directory.CreateDirectory(XML_LOG_PATH);
+            string strBackup = Path.Combine(RunningProgram.TEMP_PATH, "Backup");
+            // A folder where the zip of [::1] would go makes that group fail.
+            Directory.CreateDirectory(Path.Combine(strBackup, "[::1]_2026-01-02.zip"));
+            string[] arNames = { "[127.0.0.1]_2026-01-02 101010.xml", "[::1]_2026-01-02 101010.xml", "[127.0.0.1]_2026-01-02 111111.xml" };
+            File.WriteAllText(Path.Combine(XML_LOG_PATH, arNames[0]), "<Host />");
+            File.WriteAllText(Path.Combine(XML_LOG_PATH, arNames[1]), "<Host />");
+
+            CCompressJob job = new CCompressJob();
+            UI.Call(job, "DoCompress", (object)null);
+            Assert.Equal(new[] { arNames[1] }, Directory.GetFiles(XML_LOG_PATH).Select(Path.GetFileName));
+
+            // A later run adds to the zip of the same host and day.
+            File.WriteAllText(Path.Combine(XML_LOG_PATH, arNames[2]), "<Host />");
+            UI.Call(job, "DoCompress", (object)null);
+            using (ZipFile zip = new ZipFile(Path.Combine(strBackup, "[127.0.0.1]_2026-01-02.zip")))
+                Assert.Equal(new[] { arNames[0], arNames[2] }, zip.Cast<ZipEntry>().Select(z => z.Name).OrderBy(n => n));
+            Assert.Equal(new[] { arNames[1] }, Directory.GetFiles(XML_LOG_PATH).Select(Path.GetFileName));
+        }
     }
 }

@@ -88,6 +88,51 @@ namespace TelsaTia.Tests
         }
 
         [Fact]
+        public void AFailedPollMarksTheGapInItsOwnHostWhenTwoHostsShareTheUrl()
+        {
+            CWineCacheDataModel model = new CWineCacheDataModel();
+            wsCHttpResultArgs result = new wsCHttpResultArgs();
+            result.m_strHost = "127.0.0.1";
+            result.m_strResult = REPORT;
+            result.m_stHttpInfo.m_strUrl = "http://127.0.0.1:1/monitoring/realtime";
+            foreach (ulong unItemID in new ulong[] { 3, 4 })
+            {
+                result.m_stHttpInfo.m_unItemID = unItemID;
+                UI.Call(model, "OnRequester_CompleteHttpPage", null, result);
+            }
+
+            result.m_WebStatus = System.Net.WebExceptionStatus.ConnectFailure;
+            UI.Call(model, "OnRequester_CompleteHttpPage", null, result);
+            Assert.Equal("empty", model.GetHostDataSet(4).GetLastHostData().m_stInfo.m_strStatus);
+            Assert.Equal("Healthy", model.GetHostDataSet(3).GetLastHostData().m_stInfo.m_strStatus);
+        }
+
+        [Fact]
+        public void AveragedReadingHalvesItsTimesAndMegabytesDivideTwice()
+        {
+            ST_HOST_VIRTUALHOST stReading = new ST_HOST_VIRTUALHOST { m_nClientTimeResponse = 10, m_nOriginTimeComplete = 40 };
+            stReading.Average(new ST_HOST_VIRTUALHOST { m_nClientTimeResponse = 30, m_nOriginTimeComplete = 0 });
+            Assert.Equal(20, stReading.m_nClientTimeResponse);
+            Assert.Equal(20, stReading.m_nOriginTimeComplete);
+            Assert.Equal(3, wsCConvert.GetBytesToMB(3 * 1024 * 1024));
+        }
+
+        [Fact]
+        public void RequestThatCannotBeSentStillCompletes()
+        {
+            wsCHttpRequester requester = new wsCHttpRequester();
+            wsCHttpResultArgs result = null;
+            requester.CompleteHttpPage += (s, e) => result = e;
+            ST_HTTPREQ_INFO stHttpInfo = new ST_HTTPREQ_INFO(true);
+            stHttpInfo.m_strUrl = "http://127.0.0.1:1/";
+            stHttpInfo.m_strMethod = "GET";
+            stHttpInfo.m_strBody = null;
+            requester.RequestHttpPage(stHttpInfo);
+            Assert.NotEqual(System.Net.WebExceptionStatus.Success, result.m_WebStatus);
+            Assert.False(requester.IsUsing);
+        }
+
+        [Fact]
         public void ReportThatDoesNotParseGivesNoHosts()
         {
             ST_HOST_STATISTICS[] arHosts;

@@ -191,6 +191,9 @@ namespace TelsaTia.Tests
                 program.EditGrid("Description", "first");
                 Assert.Equal("127.0.0.1", Item(tnServer).m_strHostKey);
                 Assert.Equal((uint)18080, Item(tnServer).m_unHostPort);
+                // Text that is no port leaves the port as it was.
+                program.EditGrid("Port", "abc");
+                Assert.Equal((uint)18080, Item(tnServer).m_unHostPort);
                 Assert.Equal("Edge", tnServer.Text);
                 Assert.Equal("first", Item(tnServer).m_szDesc);
 

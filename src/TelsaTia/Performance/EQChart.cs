@@ -17,8 +17,7 @@ namespace TelsaTia.Performance
         {
             m_unEqID = m_LineChart.AddLine(Color.Red);
 
-            // The legend entry is registered, but AddVirtualHostItem never reads it, so the legend
-            // cannot hide this line.
+            // AddVirtualHostItem reads this legend entry to show or hide the line.
             AddLineChartInfo("EventQLen", m_LineChart.GetLineColor(m_unEqID));
 
             m_LineChart.SaveMaxPeek = wsCDefine.GRAPH_MAXSAVEDATACOUNT;
@@ -65,6 +64,14 @@ namespace TelsaTia.Performance
 
         public override void AddVirtualHostItem(ST_GRAPH_HOST_ITEM a_stGraphHostItem, ST_NODE_ITEM a_stNodeItem, ST_LINECHART_INFO[] a_arrLineChartInfos)
         {
+            foreach (ST_LINECHART_INFO stLineChartInfo in a_arrLineChartInfos)
+            {
+                switch (stLineChartInfo.m_strDescription)
+                {
+                    case "EventQLen": m_LineChart.SetLineVisible(m_unEqID, stLineChartInfo.m_LineDisplay); break;
+                }
+            }
+
             // The queue length is cast to int before plotting.
             m_LineChart.AddValue(m_unEqID, (int)a_stGraphHostItem.m_stHostData.m_nEQ);
         }

@@ -21,8 +21,7 @@ namespace TelsaTia.Performance
             // White line; the ID is kept for all later updates to this line.
             m_unInstanceID = m_LineChart.AddLine(Color.White);
 
-            // The legend entry is never read back in AddVirtualHostItem, so toggling it does not
-            // hide the line.
+            // AddVirtualHostItem reads this legend entry to show or hide the line.
             AddLineChartInfo("Instance", m_LineChart.GetLineColor(m_unInstanceID));
 
             m_LineChart.SaveMaxPeek = wsCDefine.GRAPH_MAXSAVEDATACOUNT;
@@ -69,6 +68,14 @@ namespace TelsaTia.Performance
 
         public override void AddVirtualHostItem(ST_GRAPH_HOST_ITEM a_stGraphHostItem, ST_NODE_ITEM a_stNodeItem, ST_LINECHART_INFO[] a_arrLineChartInfos)
         {
+            foreach (ST_LINECHART_INFO stLineChartInfo in a_arrLineChartInfos)
+            {
+                switch (stLineChartInfo.m_strDescription)
+                {
+                    case "Instance": m_LineChart.SetLineVisible(m_unInstanceID, stLineChartInfo.m_LineDisplay); break;
+                }
+            }
+
             // The instance count is cast to int; values above int.MaxValue would not keep their
             // size.
             m_LineChart.AddValue(m_unInstanceID, (int)a_stGraphHostItem.m_stVirtualHost.m_stFile.m_nInstance);
