@@ -176,7 +176,15 @@ namespace miroLio
 
                     if (i_Socket.Connected == true)
                     {
-                        i_Socket.Disconnect(false);
+                        // A broken connection throws here; the socket is still closed below.
+                        try
+                        {
+                            i_Socket.Disconnect(false);
+                        }
+                        catch (SocketException e)
+                        {
+                            System.Console.WriteLine("AsyncSocket.DisConnect : " + e.Message);
+                        }
                     }
                     i_Socket.Close();
                     i_Socket = null;
@@ -222,6 +230,12 @@ namespace miroLio
             {
                 lock (m_objLock)
                 {
+                    // A late callback of a socket that DisConnect has since replaced, for example
+                    // after a timeout and a reconnect, is ignored and leaves the new one alone.
+                    if (i_Socket != null && i_Socket != a_Result.AsyncState)
+                    {
+                        return;
+                    }
                     // Cleared before EndConnect, so a failed connect is reported as a connect
                     // failure rather than as a timeout as well.
                     m_dtLastConnectTime = DateTime.MinValue;
@@ -273,6 +287,11 @@ namespace miroLio
             {
                 lock (m_objLock)
                 {
+                    // The send callback of a socket that has since been replaced is ignored.
+                    if (i_Socket != null && i_Socket != a_Result.AsyncState)
+                    {
+                        return;
+                    }
                     m_dtLastSendTime = DateTime.MinValue;
                     if (i_Socket == null)
                     {

@@ -606,6 +606,10 @@ namespace miroLio
             m_nMemory = (m_nMemory + a_stVirtualHost.m_nMemory) / 2;
             m_nRequestHitRatio = (m_nRequestHitRatio + a_stVirtualHost.m_nRequestHitRatio) / 2;
             m_nByteHitRatio = (m_nByteHitRatio + a_stVirtualHost.m_nByteHitRatio) / 2;
+            m_nClientTimeResponse = (m_nClientTimeResponse + a_stVirtualHost.m_nClientTimeResponse) / 2;
+            m_nClientTimeComplete = (m_nClientTimeComplete + a_stVirtualHost.m_nClientTimeComplete) / 2;
+            m_nOriginTimeResponse = (m_nOriginTimeResponse + a_stVirtualHost.m_nOriginTimeResponse) / 2;
+            m_nOriginTimeComplete = (m_nOriginTimeComplete + a_stVirtualHost.m_nOriginTimeComplete) / 2;
             m_stFile.Average(a_stVirtualHost.m_stFile);
             m_stFileSystem.Average(a_stVirtualHost.m_stFileSystem);
             m_stDisk.Average(a_stVirtualHost.m_stDisk);

@@ -114,9 +114,7 @@ namespace miroLio
             try
             {
                 stHttpResult.m_strHost = m_WebRequest.Address.Host;
-                // GetResponse is used where EndGetResponse would be expected. Any other exception
-                // type escapes the callback.
-                m_WebResponse = (HttpWebResponse)m_WebRequest.GetResponse();
+                m_WebResponse = (HttpWebResponse)m_WebRequest.EndGetResponse(a_AsyncResult);
 
                 // Grab the response
                 using (StreamReader reader = new StreamReader(m_WebResponse.GetResponseStream()))
@@ -134,6 +132,12 @@ namespace miroLio
             }
             catch (UriFormatException e)
             {
+                stHttpResult.m_WebStatus = WebExceptionStatus.UnknownError;
+                stHttpResult.m_strResult = e.Message;
+            }
+            catch (IOException e)
+            {
+                // A connection dropped while the body is read still completes the request.
                 stHttpResult.m_WebStatus = WebExceptionStatus.UnknownError;
                 stHttpResult.m_strResult = e.Message;
             }

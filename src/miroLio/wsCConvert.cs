@@ -271,14 +271,14 @@ namespace miroLio
         /// <returns></returns>
         public static int GetBytesToMB(long a_nBytes)
         {
-            // Same arithmetic as GetBytesToKB: divides once by 1024, so the result is KB, not MB,
-            // e.g. 2048 gives 2.
-            long cntDivideValue = 1024;             //1024바이트를 1KB로 간주
+            // As in GetBytesToKB, below the divisor the byte count is returned as it is; e.g.
+            // 3145728 gives 3.
+            long cntDivideValue = 1024 * 1024;      //1048576바이트를 1MB로 간주
             long nSize = 0;
 
             if (a_nBytes >= cntDivideValue)
             {
-                //1024바이트를 1KB로 간주하고 나눔
+                //1048576바이트를 1MB로 간주하고 나눔
                 nSize = a_nBytes / cntDivideValue;
             }
             else
@@ -447,9 +447,16 @@ namespace miroLio
                 // The array is pinned so the GC cannot move it while its address is read.
                 stHandle = GCHandle.Alloc(a_Bytes, GCHandleType.Pinned);
 
-                object objResult = Marshal.PtrToStructure(stHandle.AddrOfPinnedObject(), a_Type);
-                // Free is skipped if PtrToStructure throws, leaving the array pinned.
-                stHandle.Free();
+                object objResult;
+                try
+                {
+                    objResult = Marshal.PtrToStructure(stHandle.AddrOfPinnedObject(), a_Type);
+                }
+                finally
+                {
+                    // Freed also when PtrToStructure throws, so the array is never left pinned.
+                    stHandle.Free();
+                }
 
                 return objResult;
             }
@@ -476,8 +483,14 @@ namespace miroLio
 
                 // fDeleteOld is false because the target buffer is freshly zeroed and holds no
                 // prior structure to release.
-                Marshal.StructureToPtr(a_objStruct, stPtr, false);
-                stHandle.Free();
+                try
+                {
+                    Marshal.StructureToPtr(a_objStruct, stPtr, false);
+                }
+                finally
+                {
+                    stHandle.Free();
+                }
 
                 return Bytes;
             }

@@ -68,9 +68,8 @@ namespace miroLio
         }
 
         /// <summary>
-        /// Sets IsUsing true until CompleteCallback clears it. Only WebException and
-        /// UriFormatException are caught; any other exception leaves IsUsing true and skips the
-        /// callback.
+        /// Sets IsUsing true until CompleteCallback clears it. Any failure, such as a null body, a
+        /// body on GET or a read error, is reported through the callback as well.
         /// </summary>
         public virtual void RequestHttpPage(ST_HTTPREQ_INFO a_stHttpInfo)
         {
@@ -110,12 +109,15 @@ namespace miroLio
                 }
 
                 m_WebResponse = (HttpWebResponse)m_WebRequest.GetResponse();
-                StreamReader reader = new StreamReader(m_WebResponse.GetResponseStream());
-                args.m_strResult = reader.ReadToEnd();
-                args.m_WebStatus = WebExceptionStatus.Success;
+                // Disposing the reader closes the response, also when reading fails.
+                using (StreamReader reader = new StreamReader(m_WebResponse.GetResponseStream()))
+                {
+                    args.m_strResult = reader.ReadToEnd();
+                    args.m_WebStatus = WebExceptionStatus.Success;
 
-                m_WebResponse.Close();
-                reader.Close();
+                    m_WebResponse.Close();
+                    reader.Close();
+                }
             }
             catch (WebException we)
             {
@@ -128,6 +130,11 @@ namespace miroLio
             {
                 args.m_WebStatus = WebExceptionStatus.UnknownError;
                 args.m_strResult = ue.Message;
+            }
+            catch (Exception e)
+            {
+                args.m_WebStatus = WebExceptionStatus.UnknownError;
+                args.m_strResult = e.Message;
             }
 
             CompleteCallback(args);

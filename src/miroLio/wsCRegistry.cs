@@ -3,8 +3,8 @@ using Microsoft.Win32;
 namespace miroLio
 {
     /// <summary>
-    /// Static access to the settings key under HKLM, which is created if missing. Writing it needs
-    /// administrator rights.
+    /// Static access to the settings key under HKLM, which a write creates if missing. Writing it
+    /// needs administrator rights.
     /// </summary>
     public class wsCRegistry
     {
@@ -13,20 +13,27 @@ namespace miroLio
         }
         public static string ReadRegistry(string a_strName)
         {
-            CreateLocalMachineSubKey("SOFTWARE\\CalbeMex");
-            // Missing, empty and non-string values all come back as an empty string, never null.
-            string strValue = CreateLocalMachineSubKey("SOFTWARE\\CalbeMex\\StonManager").GetValue(a_strName, "") as string;
-            if (string.IsNullOrEmpty(strValue) == true)
+            // Opened read-only, so reading needs no administrator rights; a missing key reads as
+            // empty. Missing, empty and non-string values all come back as an empty string, never
+            // null.
+            using (RegistryKey oSubKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\CalbeMex\\StonManager"))
             {
-                return string.Empty;
+                string strValue = (oSubKey == null) ? null : oSubKey.GetValue(a_strName, "") as string;
+                if (string.IsNullOrEmpty(strValue) == true)
+                {
+                    return string.Empty;
+                }
+                return strValue;
             }
-            return strValue;
         }
 	
         public static void WriteRegistry(string a_strName, string a_strValue)
         {
-            CreateLocalMachineSubKey("SOFTWARE\\CalbeMex");
-            CreateLocalMachineSubKey("SOFTWARE\\CalbeMex\\StonManager").SetValue(a_strName, a_strValue);
+            CreateLocalMachineSubKey("SOFTWARE\\CalbeMex").Close();
+            using (RegistryKey oSubKey = CreateLocalMachineSubKey("SOFTWARE\\CalbeMex\\StonManager"))
+            {
+                oSubKey.SetValue(a_strName, a_strValue);
+            }
         }
 
         public static RegistryKey CreateLocalMachineSubKey(string a_strSubKey)

@@ -508,6 +508,9 @@ namespace miroLio
         {
             CLineSeries pLineSeries = new CLineSeries();
             pLineSeries.Id = GetNextId();
+            // The default pen and brush of the series are released before they are replaced.
+            pLineSeries.LinePen.Dispose();
+            pLineSeries.BrushFill.Dispose();
             pLineSeries.LinePen = new Pen(a_crLineColor, 1f);
             pLineSeries.BrushFill = new SolidBrush(a_crLineColor);
             m_LineSeries.Add(pLineSeries);
@@ -524,6 +527,9 @@ namespace miroLio
         {
             CLineSeries pLineSeries = new CLineSeries();
             pLineSeries.Id = GetNextId();
+            // The default pen and brush of the series are released before they are replaced.
+            pLineSeries.LinePen.Dispose();
+            pLineSeries.BrushFill.Dispose();
             pLineSeries.LinePen = new Pen(a_crLineColor, 1f);
             pLineSeries.BrushFill = new SolidBrush(a_crLineColor);
             pLineSeries.Description = a_strDescription;
@@ -546,6 +552,8 @@ namespace miroLio
                     // Returns right after removing, so the loop never reads past the shortened
                     // list.
                     m_LineSeries.Remove(pLineSeries);
+                    pLineSeries.LinePen.Dispose();
+                    pLineSeries.BrushFill.Dispose();
                     return;
                 }
             }
@@ -863,7 +871,7 @@ namespace miroLio
                     }
 
                     pPoint.Add(new Point(x, m_PictureBox.Height -
-                        a_LineSeries.Values[nValueIndex] * m_PictureBox.Height / (m_nMaxPeek - m_nMinPeek)));
+                        (a_LineSeries.Values[nValueIndex] - m_nMinPeek) * m_PictureBox.Height / (m_nMaxPeek - m_nMinPeek)));
 
                     nValueIndex--;
                 }
@@ -892,8 +900,8 @@ namespace miroLio
                     // the right edge.
                     a_Gc.DrawLine(
                         a_LineSeries.LinePen,
-                        x, (float)(m_PictureBox.Height - a_LineSeries.Values[nValueIndex] * ((double)m_PictureBox.Height / (m_nMaxPeek - m_nMinPeek))),
-                        x - SECWIDTH, (float)(m_PictureBox.Height - a_LineSeries.Values[nValueIndex - 1] *
+                        x, (float)(m_PictureBox.Height - (a_LineSeries.Values[nValueIndex] - m_nMinPeek) * ((double)m_PictureBox.Height / (m_nMaxPeek - m_nMinPeek))),
+                        x - SECWIDTH, (float)(m_PictureBox.Height - (a_LineSeries.Values[nValueIndex - 1] - m_nMinPeek) *
                         ((double)m_PictureBox.Height / (m_nMaxPeek - m_nMinPeek))));
 
                     nValueIndex--;
