@@ -156,17 +156,17 @@ namespace TelsaTia
                 // IP별 날짜 별로 압축
                 foreach (string IP in m_DicFileInfo.Keys)
                 {
-                    Dictionary<string, List<FileInfo>> ddi = m_DicFileInfo[IP];
-                    foreach (string Date in ddi.Keys)
+                    Dictionary<string, List<FileInfo>> DicDateInfo = m_DicFileInfo[IP];
+                    foreach (string Date in DicDateInfo.Keys)
                     {
                         // 담은 ZIP FileInfo
-                        List<FileInfo> lfi = ddi[Date];
+                        List<FileInfo> lstFileInfo = DicDateInfo[Date];
 
                         // An existing zip for the same IP and date is opened and added to, so
                         // the logs of an earlier run stay in it.
                         string strZipFileName = Path.Combine(strBackupPath, String.Format("[{0}]_{1}.zip", IP, Date));
 
-                        if (false == CompressFiles(strZipFileName, lfi, false, "", ""))
+                        if (false == CompressFiles(strZipFileName, lstFileInfo, false, "", ""))
                         {
                             // A failed archive ends this IP's remaining dates only. Their files
                             // stay, as the delete loop below removes only zipped groups.
@@ -180,15 +180,15 @@ namespace TelsaTia
                 // 압축이 끝난 File은 삭제한다.
                 foreach (string IP in m_DicFileInfo.Keys)
                 {
-                    Dictionary<string, List<FileInfo>> Dic = m_DicFileInfo[IP];
-                    foreach (string Date in Dic.Keys)
+                    Dictionary<string, List<FileInfo>> DicDateInfo = m_DicFileInfo[IP];
+                    foreach (string Date in DicDateInfo.Keys)
                     {
                         if (!m_lstZipFiles.Contains(Path.Combine(strBackupPath, String.Format("[{0}]_{1}.zip", IP, Date))))
                         {
                             continue;
                         }
-                        List<FileInfo> lfi = Dic[Date];
-                        foreach (FileInfo fi in lfi)
+                        List<FileInfo> lstFileInfo = DicDateInfo[Date];
+                        foreach (FileInfo fi in lstFileInfo)
                         {
                             fi.Delete();
                         }

@@ -17,7 +17,7 @@ namespace TelsaTia
             // The challenge is everything inside the root element of the login body.
             string strChallenge = string.Empty;
             string strPwd = string.Empty;
-            System.Security.Cryptography.SHA1 asdf = new System.Security.Cryptography.SHA1CryptoServiceProvider();
+            System.Security.Cryptography.SHA1 sha1 = new System.Security.Cryptography.SHA1CryptoServiceProvider();
             // A body that does not parse yields an empty response, and no hashing is done.
             if (LoginChallengeParse(strBody, out strChallenge) == false)
             {
@@ -28,14 +28,14 @@ namespace TelsaTia
             byte[] pwd = System.Text.Encoding.Default.GetBytes(a_strPwd);
             // First pass: SHA-1 of the password, written as 40 uppercase hex characters, two per
             // hash byte.
-            foreach (byte b in asdf.ComputeHash(pwd))
+            foreach (byte b in sha1.ComputeHash(pwd))
             {
                 strPwd += string.Format("{0:x2}", b).ToUpper();
             }
             // Second pass hashes the challenge text followed directly by the uppercase hex digest,
             // with no separator. The order and the letter case both change the result.
             byte[] text = System.Text.Encoding.Default.GetBytes(strChallenge + strPwd);
-            byte[] hash = asdf.ComputeHash(text);
+            byte[] hash = sha1.ComputeHash(text);
             string strHashValue = string.Empty;
             // The reply is also 40 uppercase hex characters. Returning string.Empty instead means
             // the challenge XML could not be parsed.
@@ -908,7 +908,7 @@ namespace TelsaTia
         /// <returns></returns>
         private static miroLio.ST_HOST_UNKNOWN_VIRTUALHOST GetHostUnknownVirtualHost(XmlNode a_XmlNode)
         {
-            miroLio.ST_HOST_UNKNOWN_VIRTUALHOST stHostUnkownVitualHost = new miroLio.ST_HOST_UNKNOWN_VIRTUALHOST();
+            miroLio.ST_HOST_UNKNOWN_VIRTUALHOST stHostUnknownVirtualHost = new miroLio.ST_HOST_UNKNOWN_VIRTUALHOST();
             for (int i = 0; i < a_XmlNode.ChildNodes.Count; i++)
             {
                 XmlNode node = a_XmlNode.ChildNodes[i];
@@ -916,14 +916,14 @@ namespace TelsaTia
                 switch (node.Name.ToLower())
                 {
                     case "clienttraffic":
-                        stHostUnkownVitualHost.m_stClientTraffic = GetHostUnknownClientTraffic(node);
+                        stHostUnknownVirtualHost.m_stClientTraffic = GetHostUnknownClientTraffic(node);
                         break;
                     case "httpresponse":
-                        stHostUnkownVitualHost.m_stClientHttpTrafficResponse = GetHostClientHttpTrafficResponse(node);
+                        stHostUnknownVirtualHost.m_stClientHttpTrafficResponse = GetHostClientHttpTrafficResponse(node);
                         break;
                 }
             }
-            return stHostUnkownVitualHost;
+            return stHostUnknownVirtualHost;
         }
 
         /// <summary>
@@ -933,7 +933,7 @@ namespace TelsaTia
         /// <returns></returns>
         private static miroLio.ST_HOST_UNKNOWN_CLIENTTRAFFIC GetHostUnknownClientTraffic(XmlNode a_XmlNode)
         {
-            miroLio.ST_HOST_UNKNOWN_CLIENTTRAFFIC stHostUnkonwnTraffic = new miroLio.ST_HOST_UNKNOWN_CLIENTTRAFFIC();
+            miroLio.ST_HOST_UNKNOWN_CLIENTTRAFFIC stHostUnknownTraffic = new miroLio.ST_HOST_UNKNOWN_CLIENTTRAFFIC();
             for (int i = 0; i < a_XmlNode.ChildNodes.Count; i++)
             {
                 XmlNode node = a_XmlNode.ChildNodes[i];
@@ -943,25 +943,25 @@ namespace TelsaTia
                         // Request size is the header size plus the body size, so both cases add.
                         // For example, header 200 and body 1500 give 1700. Repeating either
                         // element adds again.
-                        stHostUnkonwnTraffic.m_nHttpReqSize += miroLio.wsCConvert.GetInt64Parse(node.InnerText);
+                        stHostUnknownTraffic.m_nHttpReqSize += miroLio.wsCConvert.GetInt64Parse(node.InnerText);
                         break;
                     case "httpreqbodysize":
-                        stHostUnkonwnTraffic.m_nHttpReqSize += miroLio.wsCConvert.GetInt64Parse(node.InnerText);
+                        stHostUnknownTraffic.m_nHttpReqSize += miroLio.wsCConvert.GetInt64Parse(node.InnerText);
                         break;
                     case "httpresheadersize":
                         // Response header and body sizes go to separate fields and are assigned,
                         // not added, so only the last value of each is kept.
-                        stHostUnkonwnTraffic.m_nHttpResSize = miroLio.wsCConvert.GetInt64Parse(node.InnerText);
+                        stHostUnknownTraffic.m_nHttpResSize = miroLio.wsCConvert.GetInt64Parse(node.InnerText);
                         break;
                     case "httpresbodysize":
-                        stHostUnkonwnTraffic.m_nBodySize = miroLio.wsCConvert.GetInt64Parse(node.InnerText);
+                        stHostUnknownTraffic.m_nBodySize = miroLio.wsCConvert.GetInt64Parse(node.InnerText);
                         break;
                     case "ssl":
-                        stHostUnkonwnTraffic.m_stSslTraffic = GetHostClientSslTraffic(node);
+                        stHostUnknownTraffic.m_stSslTraffic = GetHostClientSslTraffic(node);
                         break;
                 }
             }
-            return stHostUnkonwnTraffic;
+            return stHostUnknownTraffic;
         }
 
         /// <summary>

@@ -549,8 +549,8 @@ namespace TelsaTia
             // skipped inside AddTreeNode.
             for (int i = 0, iCount = a_xnServerList.ChildNodes.Count; i < iCount ; i++)
             {
-                XmlNode xnLowrNode = a_xnServerList.ChildNodes[i];
-                AddTreeNode(m_RootNode, xnLowrNode);
+                XmlNode xnChildNode = a_xnServerList.ChildNodes[i];
+                AddTreeNode(m_RootNode, xnChildNode);
             }
 
             for (int j = 0, jCount = a_xnServerList.Attributes.Count; j < jCount; j++)
@@ -663,8 +663,8 @@ namespace TelsaTia
             jCount = a_xnXMLData.ChildNodes.Count;
             for (int j = 0; j < jCount; j++)
             {
-                XmlNode xnLowrNode = a_xnXMLData.ChildNodes[j];
-                AddTreeNode(tnParentNode, xnLowrNode);
+                XmlNode xnChildNode = a_xnXMLData.ChildNodes[j];
+                AddTreeNode(tnParentNode, xnChildNode);
             }
 
             // Expanding after the children are added means a folder that was saved as expanded
@@ -705,7 +705,7 @@ namespace TelsaTia
         /// <returns></returns>
         public TreeNode FindTreeNode(TreeNode a_tnNode, ulong a_unItemID)
         {
-            TreeNode tnFine = null;
+            TreeNode tnFound = null;
 
             if (a_tnNode.Tag == null)
                 return null;
@@ -719,8 +719,8 @@ namespace TelsaTia
 
             foreach (TreeNode tnNode in a_tnNode.Nodes)
             {
-                if ((tnFine = FindTreeNode(tnNode, a_unItemID)) != null)
-                    return tnFine;
+                if ((tnFound = FindTreeNode(tnNode, a_unItemID)) != null)
+                    return tnFound;
             }
             return null;
         }

@@ -258,17 +258,17 @@ namespace TelsaTia
         /// </summary>
         private void InitializeControls()
         {
-            string[] tSu = { "", "UpTime", "RAM", "Cache", "VSZ Peak", "VSZ", "Change VSZ", "RSS", "Change RSS", "DelPending", "Instance Count", "Version" };
-            int[] nWi = { 0, 150, 70, 80, 90, 90, 190, 80, 180, 80, 120, 60 };
-            int[] tAl = { 0, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 };
-            int nCntCol = tSu.Length;
+            string[] arColName = { "", "UpTime", "RAM", "Cache", "VSZ Peak", "VSZ", "Change VSZ", "RSS", "Change RSS", "DelPending", "Instance Count", "Version" };
+            int[] arColWidthSize = { 0, 150, 70, 80, 90, 90, 190, 80, 180, 80, 120, 60 };
+            int[] arColAlignment = { 0, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 };
+            int nCntCol = arColName.Length;
             for (int i = 0; i < nCntCol; i++)
             {
-                ColumnHeader header1 = new ColumnHeader();
-                header1.Text = tSu[i];
-                header1.Width = nWi[i];
-                header1.TextAlign = (HorizontalAlignment)tAl[i];
-                ListView_Infos.Columns.Add(header1);
+                ColumnHeader colHeader = new ColumnHeader();
+                colHeader.Text = arColName[i];
+                colHeader.Width = arColWidthSize[i];
+                colHeader.TextAlign = (HorizontalAlignment)arColAlignment[i];
+                ListView_Infos.Columns.Add(colHeader);
             }
 
             // One row with more cells than there are columns; UpdateGraphLabel and ClearGraph

@@ -81,19 +81,19 @@ namespace TelsaTia.Performance
 
         public override void AddVirtualHostItem(ST_GRAPH_HOST_ITEM a_stGraphHostItem, ST_NODE_ITEM a_stNodeItem, ST_LINECHART_INFO[] a_arrLineChartInfos)
         {
-            foreach (ST_LINECHART_INFO vStat in a_arrLineChartInfos)
+            foreach (ST_LINECHART_INFO stLineChartInfo in a_arrLineChartInfos)
             {
 
                 // The match is on the exact captions given to AddLineChartInfo; renaming a caption
                 // there without changing this case leaves that line's visibility fixed. Unknown
                 // captions are ignored.
-                switch (vStat.m_strDescription)
+                switch (stLineChartInfo.m_strDescription)
                 {
                     case "Response time":
-                        m_LineChart.SetLineVisible(m_unClientResponseTimeID, vStat.m_LineDisplay);
+                        m_LineChart.SetLineVisible(m_unClientResponseTimeID, stLineChartInfo.m_LineDisplay);
                         break;
                     case "Complete time":
-                        m_LineChart.SetLineVisible(m_unClientCompleteTimeID, vStat.m_LineDisplay);
+                        m_LineChart.SetLineVisible(m_unClientCompleteTimeID, stLineChartInfo.m_LineDisplay);
                         break;
                 }
             }

@@ -80,18 +80,18 @@ namespace TelsaTia.Performance
 
         public override void AddVirtualHostItem(ST_GRAPH_HOST_ITEM a_stGraphHostItem, ST_NODE_ITEM a_stNodeItem, ST_LINECHART_INFO[] a_arrLineChartInfos)
         {
-            foreach (ST_LINECHART_INFO vStat in a_arrLineChartInfos)
+            foreach (ST_LINECHART_INFO stLineChartInfo in a_arrLineChartInfos)
             {
 
                 // Cases must match the captions registered in InitializeChart exactly; any other
                 // description is skipped.
-                switch (vStat.m_strDescription)
+                switch (stLineChartInfo.m_strDescription)
                 {
                     case "Response time":
-                        m_LineChart.SetLineVisible(m_unOriginResponseTimeID, vStat.m_LineDisplay);
+                        m_LineChart.SetLineVisible(m_unOriginResponseTimeID, stLineChartInfo.m_LineDisplay);
                         break;
                     case "Complete time":
-                        m_LineChart.SetLineVisible(m_unOriginCompleteTimeID, vStat.m_LineDisplay);
+                        m_LineChart.SetLineVisible(m_unOriginCompleteTimeID, stLineChartInfo.m_LineDisplay);
                         break;
                 }
             }
