@@ -13,17 +13,17 @@ namespace TelsaTia
     /// </summary>
     public class CTreeViewComparer : IComparer
     {
-	    private SortOrder m_eSoltOrder;
+	    private SortOrder m_eSortOrder;
 
-        public SortOrder SoltOrder
+        public SortOrder SortOrder
 	    {
-		    get { return m_eSoltOrder; }
-		    set { m_eSoltOrder = value; }
+		    get { return m_eSortOrder; }
+		    set { m_eSortOrder = value; }
 	    }
 
         public CTreeViewComparer()
         {
-            m_eSoltOrder = SortOrder.Ascending;
+            m_eSortOrder = SortOrder.Ascending;
         }
 
         #region IComparer 멤버
@@ -34,7 +34,7 @@ namespace TelsaTia
 		    TreeNode ty = y as TreeNode;
 
 		    if (tx == null || ty == null)	return 0;
-		    if (SoltOrder == SortOrder.Ascending)	return String.Compare(tx.Text, ty.Text);
+		    if (SortOrder == SortOrder.Ascending)	return String.Compare(tx.Text, ty.Text);
 		    return String.Compare(ty.Text, tx.Text);           
         }
 

@@ -539,7 +539,7 @@ namespace TelsaTia
             this.SplitContainer_Main_Left.SplitterDistance = stFormViewInfo.m_nLeftMainDistance;
 
             //================Left(m_ServerListForm)========================
-            this.m_ServerListForm.InitServerInfoTree2(this.m_OptionsForm.m_xnServerListNode);
+            this.m_ServerListForm.InitServerInfoTree(this.m_OptionsForm.m_xnServerListNode);
             this.ToolStripStatusLabel_IPAddress.Text = "N/A";
 
             //================Right============

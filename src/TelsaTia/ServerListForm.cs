@@ -540,7 +540,7 @@ namespace TelsaTia
             m_RootNode.Expand();
         }
 
-        public void InitServerInfoTree2(XmlNode a_xnServerList)
+        public void InitServerInfoTree(XmlNode a_xnServerList)
         {
             if (a_xnServerList == null)
                 return;

@@ -16,7 +16,7 @@ namespace TelsaTia.Performance
         /// The "Modfied" spelling is shared by the field, the line description and the switch case
         /// below, and all of them must stay the same.
         /// </summary>
-        private UInt32 m_unNotModfiedID = 0;
+        private UInt32 m_unNotModifiedID = 0;
         private UInt32 m_unFailedID = 0;
 
         protected override void InitializeChart()
@@ -24,14 +24,14 @@ namespace TelsaTia.Performance
             m_strTitle = "Dims Requests";
 
             m_unConvertedID = m_LineChart.AddLine(Color.FromArgb(0, 255, 0));
-            m_unNotModfiedID = m_LineChart.AddLine(Color.Yellow);
+            m_unNotModifiedID = m_LineChart.AddLine(Color.Yellow);
             m_unFailedID = m_LineChart.AddLine(Color.Red);
 
             // These three descriptions, including "Faild", are keys that must match the switch
             // cases exactly; fixing the spelling in one place only would break visibility
             // toggling.
             AddLineChartInfo("Convert", m_LineChart.GetLineColor(m_unConvertedID));
-            AddLineChartInfo("NotModfied", m_LineChart.GetLineColor(m_unNotModfiedID));
+            AddLineChartInfo("NotModfied", m_LineChart.GetLineColor(m_unNotModifiedID));
             // "Faild" here differs from the "Failed" used by the compression chart, so the two
             // charts' line settings do not share keys.
             AddLineChartInfo("Faild", m_LineChart.GetLineColor(m_unFailedID));
@@ -89,7 +89,7 @@ namespace TelsaTia.Performance
                         m_LineChart.SetLineVisible(m_unConvertedID, stLineChartInfo.m_LineDisplay);
                         break;
                     case "NotModfied":
-                        m_LineChart.SetLineVisible(m_unNotModfiedID, stLineChartInfo.m_LineDisplay);
+                        m_LineChart.SetLineVisible(m_unNotModifiedID, stLineChartInfo.m_LineDisplay);
                         break;
                     case "Faild":
                         m_LineChart.SetLineVisible(m_unFailedID, stLineChartInfo.m_LineDisplay);
@@ -100,7 +100,7 @@ namespace TelsaTia.Performance
             // All three samples are appended on every call, so the lines stay aligned in time even
             // while some are hidden.
             m_LineChart.AddValue(m_unConvertedID, a_stGraphHostItem.m_stVirtualHost.m_stDims.m_nConverted);
-            m_LineChart.AddValue(m_unNotModfiedID, a_stGraphHostItem.m_stVirtualHost.m_stDims.m_nNotModified);
+            m_LineChart.AddValue(m_unNotModifiedID, a_stGraphHostItem.m_stVirtualHost.m_stDims.m_nNotModified);
             m_LineChart.AddValue(m_unFailedID, a_stGraphHostItem.m_stVirtualHost.m_stDims.m_nFailed);
         }
 
@@ -123,12 +123,12 @@ namespace TelsaTia.Performance
         public override void ClearLineValue()
         {
             m_LineChart.ClearLineValue(m_unConvertedID);
-            m_LineChart.ClearLineValue(m_unNotModfiedID);
+            m_LineChart.ClearLineValue(m_unNotModifiedID);
             m_LineChart.ClearLineValue(m_unFailedID);
 
             // Each line restarts with a single zero point after clearing.
             m_LineChart.AddValue(m_unConvertedID, 0);
-            m_LineChart.AddValue(m_unNotModfiedID, 0);
+            m_LineChart.AddValue(m_unNotModifiedID, 0);
             m_LineChart.AddValue(m_unFailedID, 0);
         }
 

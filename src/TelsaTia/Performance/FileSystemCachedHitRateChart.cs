@@ -15,7 +15,7 @@ namespace TelsaTia.Performance
 		/// The ids for request and byte hit ratios are kept apart so each toggle reaches the right
 		/// line.
 		/// </summary>
-		private uint m_unFsRequsetHitRateID;
+		private uint m_unFsRequestHitRateID;
 		private uint m_unFsByteHitRateID;
         /// <summary>
         /// Initialize Chart
@@ -24,11 +24,11 @@ namespace TelsaTia.Performance
         {
             m_strTitle = "FileSystem Hit Ratio";
 
-            m_unFsRequsetHitRateID = m_LineChart.AddLine(Color.FromArgb(255, 136, 0));
+            m_unFsRequestHitRateID = m_LineChart.AddLine(Color.FromArgb(255, 136, 0));
 			m_unFsByteHitRateID = m_LineChart.AddLine(Color.GreenYellow);
 
 
-            AddLineChartInfo("Request Hit Ratio",    m_LineChart.GetLineColor(m_unFsRequsetHitRateID));
+            AddLineChartInfo("Request Hit Ratio",    m_LineChart.GetLineColor(m_unFsRequestHitRateID));
             AddLineChartInfo("Byte Hit Ratio",       m_LineChart.GetLineColor(m_unFsByteHitRateID));
 
 
@@ -68,7 +68,7 @@ namespace TelsaTia.Performance
 				switch (item.m_strDescription)
 				{
 					case "Request Hit Ratio":
-						m_LineChart.SetLineVisible(m_unFsRequsetHitRateID, item.m_LineDisplay);
+						m_LineChart.SetLineVisible(m_unFsRequestHitRateID, item.m_LineDisplay);
 						break;
 					case "Byte Hit Ratio":
 						m_LineChart.SetLineVisible(m_unFsByteHitRateID, item.m_LineDisplay);
@@ -111,7 +111,7 @@ namespace TelsaTia.Performance
 
             // Both lines get one value per sample, and each value goes to its own id.
             m_LineChart.AddValue(m_unFsByteHitRateID, nByteHitValue);
-            m_LineChart.AddValue(m_unFsRequsetHitRateID, nHitValue);
+            m_LineChart.AddValue(m_unFsRequestHitRateID, nHitValue);
         }
 
         /// <summary>
@@ -168,8 +168,8 @@ namespace TelsaTia.Performance
         public override void ClearLineValue()
         {
             // Each line is cleared and then given a single 0 so it has a starting point.
-            m_LineChart.ClearLineValue(m_unFsRequsetHitRateID);
-            m_LineChart.AddValue(m_unFsRequsetHitRateID, 0);
+            m_LineChart.ClearLineValue(m_unFsRequestHitRateID);
+            m_LineChart.AddValue(m_unFsRequestHitRateID, 0);
 
             m_LineChart.ClearLineValue(m_unFsByteHitRateID);
             m_LineChart.AddValue(m_unFsByteHitRateID, 0);

@@ -162,7 +162,7 @@ namespace TelsaTia.Performance
             m_LineChart.ReDrawGraph();
         }
 
-        public void CombackTopMost()
+        public void RestoreTopMost()
         {
             TopMost = ToolStripMenuItem_TopMost.Checked;
         }

@@ -28,14 +28,14 @@ namespace TelsaTia.Performance
         #region 데이터 업데이트 함수
         public void UpdateData(ST_GRAPH_HOST_ITEM a_stGraphHostItem)
         {
-            UpdateDistrubution(a_stGraphHostItem);
+            UpdateDistribution(a_stGraphHostItem);
             UpdateMemoryPool(a_stGraphHostItem);
         }
         #endregion
 
         #region 사용자 정의 함수
         /// <summary>
-        /// Sets up columns and fixed rows once. UpdateDistrubution addresses rows by position, so
+        /// Sets up columns and fixed rows once. UpdateDistribution addresses rows by position, so
         /// the distribution rows must stay in this order and count.
         /// </summary>
         void InitializeControl()
@@ -127,7 +127,7 @@ namespace TelsaTia.Performance
         /// Row indexes 0 to 13 must match the fourteen rows added in InitializeControl. Adding or
         /// removing a bucket means changing both places.
         /// </summary>
-        void UpdateDistrubution(ST_GRAPH_HOST_ITEM a_stGraphHostItem)
+        void UpdateDistribution(ST_GRAPH_HOST_ITEM a_stGraphHostItem)
         {
             ST_HOST_DISK_DISTRIBUTION stDistribution
                 = a_stGraphHostItem.m_stVirtualHost.m_stDisk.m_stDistribution;

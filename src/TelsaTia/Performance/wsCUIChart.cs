@@ -490,17 +490,17 @@ namespace TelsaTia.Performance
 
     public class CachedHitRateChart : LineChartControl
     {
-        private uint m_unRequsetHitRateID;
+        private uint m_unRequestHitRateID;
         private uint m_unByteHitRateID;
 
         protected override void InitializeChart()
         {
             m_strTitle = "Hit Ratio";
 
-            m_unRequsetHitRateID = m_LineChart.AddLine(Color.FromArgb(255, 136, 0));
+            m_unRequestHitRateID = m_LineChart.AddLine(Color.FromArgb(255, 136, 0));
             m_unByteHitRateID = m_LineChart.AddLine(Color.GreenYellow);
 
-            AddLineChartInfo("Request Hit Ratio", m_LineChart.GetLineColor(m_unRequsetHitRateID));
+            AddLineChartInfo("Request Hit Ratio", m_LineChart.GetLineColor(m_unRequestHitRateID));
             AddLineChartInfo("Byte Hit Ratio", m_LineChart.GetLineColor(m_unByteHitRateID));
 
             m_LineChart.SaveMaxPeek = wsCDefine.GRAPH_MAXSAVEDATACOUNT;
@@ -544,7 +544,7 @@ namespace TelsaTia.Performance
                 switch (stLineInfo.m_strDescription)
                 {
                     case "Request Hit Ratio":
-                        m_LineChart.SetLineVisible(m_unRequsetHitRateID, stLineInfo.m_LineDisplay);
+                        m_LineChart.SetLineVisible(m_unRequestHitRateID, stLineInfo.m_LineDisplay);
                         break;
                     case "Byte Hit Ratio":
                         m_LineChart.SetLineVisible(m_unByteHitRateID, stLineInfo.m_LineDisplay);
@@ -556,7 +556,7 @@ namespace TelsaTia.Performance
             // The byte ratio is added before the request ratio. The order is different from line
             // creation, but each value goes to its own line id, so the two series do not mix.
             m_LineChart.AddValue(m_unByteHitRateID, nTempByteHitRatio);
-            m_LineChart.AddValue(m_unRequsetHitRateID, nTempRequestHitRatio);
+            m_LineChart.AddValue(m_unRequestHitRateID, nTempRequestHitRatio);
         }
 
 
@@ -587,8 +587,8 @@ namespace TelsaTia.Performance
 
         public override void ClearLineValue()
         {
-            m_LineChart.ClearLineValue(m_unRequsetHitRateID);
-            m_LineChart.AddValue(m_unRequsetHitRateID, 0);
+            m_LineChart.ClearLineValue(m_unRequestHitRateID);
+            m_LineChart.AddValue(m_unRequestHitRateID, 0);
             m_LineChart.ClearLineValue(m_unByteHitRateID);
             m_LineChart.AddValue(m_unByteHitRateID, 0);
         }
