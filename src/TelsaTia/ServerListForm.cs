@@ -988,7 +988,7 @@ namespace TelsaTia
             ServerListCommandEventArgs args = new ServerListCommandEventArgs();
             ST_NODE_ITEM item = (ST_NODE_ITEM)treeNode.Tag;
             args.m_eCommand = EWCSM_COMMAND_TYPE.eWCCT_DISCONNECT_SERVER;
-            args.m_stNodeItem = (ST_NODE_ITEM)item;
+            args.m_stNodeItem = item;
             m_fnOnServerListSelChanged(this, args);
 
             // The state is reset locally after the event is raised, and any virtual host children

@@ -363,7 +363,7 @@ namespace TelsaTia
             a_LineCharCtrl.m_eCtrlType = miroLio.EWCSM_CONTROL_TYPE.eWCSM_NULL;
             // Every chart gets the same time axis: it moves 1 minute per tick and writes a label
             // every 3 ticks.
-            a_LineCharCtrl.m_LineChart.SaveMaxPeek = 600;
+            a_LineCharCtrl.m_LineChart.SaveMaxPeek = miroLio.wsCDefine.GRAPH_MAXSAVEDATACOUNT;
             a_LineCharCtrl.m_LineChart.ShowLabel = false;
 
             a_LineCharCtrl.m_LineChart.FixedTickStepMin = 1;                    //1분 단위로 움직인다.
@@ -536,18 +536,12 @@ namespace TelsaTia
             // below from looping.
             if (LineChartControl != null && LineChartControl.Equals(comboLineChartControl)) return;
 
-            TelsaTia.Performance.LineChartControl[,]
-                PrivateSelectedLineChartArray = m_SelectedLineChartArray;
-            int d0_uBound = PrivateSelectedLineChartArray.GetUpperBound(0);
-            int d1_uBound = PrivateSelectedLineChartArray.GetUpperBound(1);
-            for (int c = PrivateSelectedLineChartArray.GetLowerBound(0);
-                c <= d0_uBound; c++)
+            for (int c = 0; c < m_SelectedLineChartArray.GetLength(0); c++)
             {
-                for ( int r = PrivateSelectedLineChartArray.GetLowerBound(1);
-                r <= d1_uBound; r++)
+                for (int r = 0; r < m_SelectedLineChartArray.GetLength(1); r++)
                 {
                     TelsaTia.Performance.LineChartControl ArrayLineChart
-                        = PrivateSelectedLineChartArray[c, r];
+                        = m_SelectedLineChartArray[c, r];
                     if (comboLineChartControl.Equals(ArrayLineChart))
                     {
                         if (TempPanel.Controls.Count == 0)
@@ -599,16 +593,12 @@ namespace TelsaTia
 
                 g.DrawString(str, fileListFont, Brushes.LightYellow, rect.X + 2, rect.Top + 2);
 
-                TelsaTia.Performance.LineChartControl[,]
-                    PrivateSelectedLineChartArray = m_SelectedLineChartArray;
-                int d0_uBound = PrivateSelectedLineChartArray.GetUpperBound(0);
-                int d1_uBound = PrivateSelectedLineChartArray.GetUpperBound(1);
-                for (int c = PrivateSelectedLineChartArray.GetLowerBound(0); c <= d0_uBound; c++)
+                for (int c = 0; c < m_SelectedLineChartArray.GetLength(0); c++)
                 {
-                    for (int r = PrivateSelectedLineChartArray.GetLowerBound(1); r <= d1_uBound; r++)
+                    for (int r = 0; r < m_SelectedLineChartArray.GetLength(1); r++)
                     {
                         TelsaTia.Performance.LineChartControl LineChart
-                            = PrivateSelectedLineChartArray[c, r];
+                            = m_SelectedLineChartArray[c, r];
                         if (LineChart == null) continue;
                         if (str.Equals(LineChart.ToString()))
                         {
@@ -860,16 +850,12 @@ namespace TelsaTia
             string szXMLStr = string.Format("<ChartList>");
             int TempColumn =0;
             int TempRow = 0;
-            TelsaTia.Performance.LineChartControl[,]
-                TempSelectedLineChartArray = m_SelectedLineChartArray;
-            int d0_uBound = TempSelectedLineChartArray.GetUpperBound(0);
-            int d1_uBound = TempSelectedLineChartArray.GetUpperBound(1);
-            for (int c = TempSelectedLineChartArray.GetLowerBound(0); c <= d0_uBound; c++)
+            for (int c = 0; c < m_SelectedLineChartArray.GetLength(0); c++)
             {
-                for (int r = TempSelectedLineChartArray.GetLowerBound(1); r <= d1_uBound; r++)
+                for (int r = 0; r < m_SelectedLineChartArray.GetLength(1); r++)
                 {
                     TelsaTia.Performance.LineChartControl selectChart
-                                = TempSelectedLineChartArray[c, r];
+                                = m_SelectedLineChartArray[c, r];
                     if (TempRow == 6)
                     {
                         TempRow = 0;

@@ -111,8 +111,8 @@ namespace TelsaTia.Performance
 
             // Dividing by 100.0f keeps the fraction, so a raw 1234 reads as 12.340 in the summary.
             strLabel = string.Format("Response: {0:0.000}, Complete : {1:0.000}",
-                (float)(a_stGraphHostItem.m_stVirtualHost.m_nClientTimeResponse / 100.0f),
-                (float)(a_stGraphHostItem.m_stVirtualHost.m_nClientTimeComplete / 100.0f));
+                a_stGraphHostItem.m_stVirtualHost.m_nClientTimeResponse / 100.0f,
+                a_stGraphHostItem.m_stVirtualHost.m_nClientTimeComplete / 100.0f);
 
             // The label is only assigned when the text changes, which avoids redundant updates on
             // every sample.

@@ -109,8 +109,8 @@ namespace TelsaTia.Performance
             // The float division keeps two decimal places of the raw value, for example 5 becomes
             // 0.050.
             strLabel = string.Format("Response: {0:0.000}, Complete : {1:0.000}",
-                (float)(a_stGraphHostItem.m_stVirtualHost.m_nOriginTimeResponse / 100.0f),
-                (float)(a_stGraphHostItem.m_stVirtualHost.m_nOriginTimeComplete / 100.0f));
+                a_stGraphHostItem.m_stVirtualHost.m_nOriginTimeResponse / 100.0f,
+                a_stGraphHostItem.m_stVirtualHost.m_nOriginTimeComplete / 100.0f);
 
             // Assignment happens only on a real change, so an unchanged sample leaves the label
             // untouched.
