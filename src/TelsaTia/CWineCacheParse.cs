@@ -69,7 +69,7 @@ namespace TelsaTia
             }
             catch (Exception ex)
             {
-               Console.WriteLine("CWineCacheParse.TryLoginResultParse : " + ex.Message);
+               Console.WriteLine("CWineCacheParse.LoginResultParse : " + ex.Message);
                 return false;
             }
             return true;
@@ -98,7 +98,7 @@ namespace TelsaTia
             }
             catch (Exception ex)
             {
-                Console.WriteLine("CWineCacheParse.TryChallengeParse : " + ex.Message);
+                Console.WriteLine("CWineCacheParse.LoginChallengeParse : " + ex.Message);
                 return false;
             }
             return true;
@@ -133,7 +133,7 @@ namespace TelsaTia
             }
             catch (Exception ex)
             {
-                Console.WriteLine("CWineCacheParse.TryMonitoringParse : " + ex.Message);
+                Console.WriteLine("CWineCacheParse.MonitoringParse : " + ex.Message);
                 return false;
             }
             return true;

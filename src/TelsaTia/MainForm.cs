@@ -366,7 +366,7 @@ namespace TelsaTia
                                 }
 
                                 m_stCurUpdateNodeItem = stNodeItem;                                
-                                Console.WriteLine("[scene25] (OnServerListForm_ServerListCommand)Current Update Node Changed: " + m_stCurUpdateNodeItem.m_unItemID);
+                                Console.WriteLine("(OnServerListForm_ServerListCommand)Current Update Node Changed: " + m_stCurUpdateNodeItem.m_unItemID);
                             }
                         }
                         break;
