@@ -305,7 +305,7 @@ namespace TelsaTia
                             switch (node.Name.ToLower())
                             {
                                 case "stonmemory":
-                                    stHostStatistics.m_stHostData.m_nSontMemory = miroLio.wsCConvert.GetInt64Parse(node.InnerText);
+                                    stHostStatistics.m_stHostData.m_nStonMemory = miroLio.wsCConvert.GetInt64Parse(node.InnerText);
                                     break;
                                 case "estimatedmemory":
                                     stHostStatistics.m_stHostData.m_nEstimatedMemory = miroLio.wsCConvert.GetInt64Parse(node.InnerText);

@@ -176,7 +176,7 @@ namespace TelsaTia
             }
             else
             {
-                hostvirtualitems = hostDataSet.GetItems(m_stCurUpdateNodeItem.m_strVirualHostKey);
+                hostvirtualitems = hostDataSet.GetItems(m_stCurUpdateNodeItem.m_strVirtualHostKey);
             }
 
             // Each host sample is paired with the virtual host entry at the same index, so both
@@ -457,7 +457,7 @@ namespace TelsaTia
                 }
                 else
                 {
-                    hostvirtualitems = hostDataSet.GetItems(m_stCurUpdateNodeItem.m_strVirualHostKey);
+                    hostvirtualitems = hostDataSet.GetItems(m_stCurUpdateNodeItem.m_strVirtualHostKey);
                 }
 
                 // The two arrays are read in lockstep by index below. When their lengths differ,
@@ -666,7 +666,7 @@ namespace TelsaTia
                         }
                         else
                         {
-                            stGraphHostItem.m_stVirtualHost = hostDataSet.GetLastItem(m_stCurUpdateNodeItem.m_strVirualHostKey);
+                            stGraphHostItem.m_stVirtualHost = hostDataSet.GetLastItem(m_stCurUpdateNodeItem.m_strVirtualHostKey);
                         }
 
                         //Graph
@@ -767,7 +767,7 @@ namespace TelsaTia
             }
 
             ST_MEMORYPOOL_ITEM stMemoryItem = (ST_MEMORYPOOL_ITEM)lvItem.Tag;
-            TelsaTia.Performance.MemoryPoolGraphForm memoryPoolGraph = new TelsaTia.Performance.MemoryPoolGraphForm(stMemoryItem.m_strMemotyType, stMemoryItem.m_nMemoryID);
+            TelsaTia.Performance.MemoryPoolGraphForm memoryPoolGraph = new TelsaTia.Performance.MemoryPoolGraphForm(stMemoryItem.m_strMemoryType, stMemoryItem.m_nMemoryID);
             memoryPoolGraph.BeforeFormClosed += new EventHandler<EventArgs>(this.OnMemoryPoolGraph_BeforeFormClosed);
             m_lstMemoryPoolGraph.Add(memoryPoolGraph);
             memoryPoolGraph.Show();

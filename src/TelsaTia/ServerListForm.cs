@@ -277,7 +277,7 @@ namespace TelsaTia
             else
                 stNodeItem.m_szDisplayName = a_szDisplayName;
 
-            stNodeItem.m_strVirualHostKey = string.Empty;
+            stNodeItem.m_strVirtualHostKey = string.Empty;
             stNodeItem.m_strHostKey = a_strHostKey;
             stNodeItem.m_szHostName = a_strText;
             // A port of 0 means unset and becomes 10040. The check is effectively == 0, since a
@@ -307,7 +307,7 @@ namespace TelsaTia
         {
             ST_NODE_ITEM stNodeItem = new ST_NODE_ITEM();
             
-            stNodeItem.m_strVirualHostKey = a_strText;
+            stNodeItem.m_strVirtualHostKey = a_strText;
             stNodeItem.m_strHostKey = a_strHostKey;
             stNodeItem.m_szHostName = string.Empty;
             stNodeItem.m_unHostPort = 0;

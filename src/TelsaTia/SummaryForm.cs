@@ -826,7 +826,7 @@ namespace TelsaTia
             tp.Tag = unHostID;
             stNodeItem.m_eCtrlType = miroLio.EWCSM_CONTROL_TYPE.eWCSM_SERVER_HOST;
             stNodeItem.m_strHostKey = a_szName;
-            stNodeItem.m_strVirualHostKey = String.Empty;
+            stNodeItem.m_strVirtualHostKey = String.Empty;
             stNodeItem.m_szHostName = String.Empty;
             stNodeItem.m_unHostPort = 10040;
             stNodeItem.m_unItemID = a_unHostID;

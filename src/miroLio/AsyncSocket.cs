@@ -63,7 +63,7 @@ namespace miroLio
         private void OnCheckTimeout_Elapsed(Object sender, ElapsedEventArgs e)
         {
             // 커넥트 타임아웃
-            if (CheckCennectTimeout(e.SignalTime) == true)
+            if (CheckConnectTimeout(e.SignalTime) == true)
             {
                 FireError(ESOCKET_STATUS.eSOCKET_TIMEOUT_CONNECT, new Exception("Connect timeout"));
                 return;
@@ -103,7 +103,7 @@ namespace miroLio
         /// The comparison uses the Seconds component, not TotalSeconds, so it only ranges over 0 to
         /// 59. For example, 65 seconds reads as 5.
         /// </summary>
-        private bool CheckCennectTimeout(DateTime a_CurDateTime)
+        private bool CheckConnectTimeout(DateTime a_CurDateTime)
         {
             if (m_dtLastConnectTime.Equals(DateTime.MinValue) == true)
             {

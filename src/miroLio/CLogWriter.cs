@@ -227,9 +227,9 @@ namespace miroLio
 
                     // Virtual-host counters are summed into a fresh struct, so each row covers
                     // only this reply.
-                    foreach (var innnerItem in stHostStatistics.m_stVirtualHosts)
+                    foreach (var innerItem in stHostStatistics.m_stVirtualHosts)
                     {                        
-                        stSumVirtualHost.Sum(innnerItem);
+                        stSumVirtualHost.Sum(innerItem);
                     }
 
                     stSession = stSumVirtualHost.m_stSession;

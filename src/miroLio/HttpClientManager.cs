@@ -100,7 +100,7 @@ namespace miroLio
         private static string m_strUserID = String.Empty;
         private static string m_strUserPWD = String.Empty;
 
-        private static Stopwatch m_StopWarch = new Stopwatch();
+        private static Stopwatch m_StopWatch = new Stopwatch();
 
         private wsHttpClientManager() { }
 
@@ -115,7 +115,7 @@ namespace miroLio
             m_AsyncSocket.OnReceived += OnAsyncSocket_OnReceived;
             m_AsyncSocket.OnFireError += OnAsyncSocket_OnFireError;
 
-            ThreadPool.QueueUserWorkItem(DoHttpRequeste);
+            ThreadPool.QueueUserWorkItem(DoHttpRequest);
         }
 
         /// <summary>
@@ -193,7 +193,7 @@ namespace miroLio
         /// Worker loop: tries one send, then sleeps until something signals (a new item, a finished
         /// reply, an error or shutdown).
         /// </summary>
-        private static void DoHttpRequeste(object a_Obj)
+        private static void DoHttpRequest(object a_Obj)
         {
             while (true)
             {

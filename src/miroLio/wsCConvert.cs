@@ -72,7 +72,7 @@ namespace miroLio
         /// <returns></returns>
         public static UInt32[] StringToUInt32Array(string a_strText, char[] a_szDivide)
         {
-            List<UInt32> UINT32UInt32List = new List<UInt32>();
+            List<UInt32> lstUInt32 = new List<UInt32>();
 
             // Empty pieces from adjacent separators are skipped below; a null input string throws
             // here, outside the try.
@@ -85,7 +85,7 @@ namespace miroLio
                 {
                     if (string.IsNullOrEmpty(data) == true)
                         continue;
-                    UINT32UInt32List.Add(UInt32.Parse(data));
+                    lstUInt32.Add(UInt32.Parse(data));
                 }
                 catch (System.Exception e)
                 {
@@ -93,7 +93,7 @@ namespace miroLio
                 }
             }
 
-            return UINT32UInt32List.ToArray();
+            return lstUInt32.ToArray();
         }
 
         /// <summary>

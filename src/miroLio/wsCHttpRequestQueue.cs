@@ -76,7 +76,7 @@ namespace miroLio
                     
                     m_HttpRequesters.Add(requester);   
 
-                    ThreadPool.QueueUserWorkItem(new WaitCallback(DoHttpRequeste));
+                    ThreadPool.QueueUserWorkItem(new WaitCallback(DoHttpRequest));
                 }
             };            
         }
@@ -155,7 +155,7 @@ namespace miroLio
         /// Worker loop. When no work can start it waits; the Reset after WaitOne means one Set may
         /// wake several loops, and any that find nothing go back to waiting.
         /// </summary>
-        private static void DoHttpRequeste(object a_Obj)
+        private static void DoHttpRequest(object a_Obj)
         {
             while(true)
             {

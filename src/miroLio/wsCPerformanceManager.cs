@@ -118,12 +118,12 @@ namespace miroLio
     /// </summary>
     public struct ST_MEMORYPOOL_ITEM
     {
-        public string  m_strMemotyType;
+        public string  m_strMemoryType;
         public long    m_nMemoryID;
 
         public bool Equals(ST_MEMORYPOOL_ITEM a_stItem)
         {
-            if (this.m_strMemotyType != a_stItem.m_strMemotyType)
+            if (this.m_strMemoryType != a_stItem.m_strMemoryType)
                 return false;
 
             if (this.m_nMemoryID != a_stItem.m_nMemoryID)
@@ -137,7 +137,7 @@ namespace miroLio
     {
         public EWCSM_CONTROL_TYPE      m_eCtrlType;
         public string                  m_strHostKey;
-        public string                  m_strVirualHostKey;
+        public string                  m_strVirtualHostKey;
         public string                  m_szHostName;
         public uint                    m_unHostPort;
         
@@ -155,7 +155,7 @@ namespace miroLio
         {
             if (this.m_eCtrlType != a_stNodeItem.m_eCtrlType) return false;
             if (this.m_strHostKey != a_stNodeItem.m_strHostKey) return false;
-            if (this.m_strVirualHostKey != a_stNodeItem.m_strVirualHostKey) return false;
+            if (this.m_strVirtualHostKey != a_stNodeItem.m_strVirtualHostKey) return false;
 
             return true;
         }
@@ -170,7 +170,7 @@ namespace miroLio
             if (this.m_unParentHostID != a_pstItem.m_unParentHostID) return false;
             if (this.m_eCtrlType != a_pstItem.m_eCtrlType) return false;
             if (this.m_strHostKey != a_pstItem.m_strHostKey) return false;
-            if (this.m_strVirualHostKey != a_pstItem.m_strVirualHostKey) return false;
+            if (this.m_strVirtualHostKey != a_pstItem.m_strVirtualHostKey) return false;
             if (this.m_szHostName != a_pstItem.m_szHostName) return false;
             if (this.m_unHostPort != a_pstItem.m_unHostPort) return false;
             if (this.m_eConnectState != a_pstItem.m_eConnectState) return false;
@@ -188,7 +188,7 @@ namespace miroLio
         {
             m_eCtrlType = a_pstItem.m_eCtrlType;
             m_strHostKey = a_pstItem.m_strHostKey;
-            m_strVirualHostKey = a_pstItem.m_strVirualHostKey;
+            m_strVirtualHostKey = a_pstItem.m_strVirtualHostKey;
             m_szHostName = a_pstItem.m_szHostName;
             m_unHostPort = a_pstItem.m_unHostPort;
             m_eConnectState = a_pstItem.m_eConnectState;
@@ -235,7 +235,7 @@ namespace miroLio
         public DateTime                        m_dtTime;
         public long                            m_nEQ;
         public long                            m_nDelPending;
-        public long                            m_nSontMemory;
+        public long                            m_nStonMemory;
         public long                            m_nEstimatedMemory;
         
         public ST_HOST_INFO                    m_stInfo;
@@ -288,7 +288,7 @@ namespace miroLio
             this.m_nDelPending += a_stData.m_nDelPending;
             // Name, address and status text cannot be added, so the last sample's info is kept.
             this.m_stInfo = a_stData.m_stInfo;
-            this.m_nSontMemory += a_stData.m_nSontMemory;
+            this.m_nStonMemory += a_stData.m_nStonMemory;
             this.m_nEstimatedMemory += a_stData.m_nEstimatedMemory;
             this.m_nUnManagedHeapCount += a_stData.m_nUnManagedHeapCount;
 
@@ -312,7 +312,7 @@ namespace miroLio
             this.m_nEQ                  = (m_nEQ                  + a_stData.m_nEQ)                  / 2;
             this.m_nDelPending          = (m_nDelPending          + a_stData.m_nDelPending)          / 2;
             this.m_stInfo               = a_stData.m_stInfo;
-            this.m_nSontMemory          = (m_nSontMemory          + a_stData.m_nSontMemory)          / 2;
+            this.m_nStonMemory          = (m_nStonMemory          + a_stData.m_nStonMemory)          / 2;
             this.m_nEstimatedMemory     = (m_nEstimatedMemory     + a_stData.m_nEstimatedMemory)     / 2;
             this.m_nUnManagedHeapCount  = (m_nUnManagedHeapCount  + a_stData.m_nUnManagedHeapCount)  / 2;
 

@@ -25,16 +25,16 @@ namespace miroLio
                 return a_ParentNode;
             }
 
-            XmlNode m_resopnse = null;
+            XmlNode xnFound = null;
             for (int i = 0; i < a_ParentNode.ChildNodes.Count; i++)
             {
-                m_resopnse = FindXmlNode(a_ParentNode.ChildNodes[i], strName);
-                if (m_resopnse != null)
+                xnFound = FindXmlNode(a_ParentNode.ChildNodes[i], strName);
+                if (xnFound != null)
                 {
-                    return m_resopnse;
+                    return xnFound;
                 }
             }
-            return m_resopnse;
+            return xnFound;
         }
         public static int GetChildXmlNodeCount(XmlNode a_ParentNode, string a_strName)
         {

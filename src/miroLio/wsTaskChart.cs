@@ -86,7 +86,7 @@ namespace miroLio
         private Pen m_penLineColor;                         //라인의 펜
 
         private Label m_lblMaximum;
-        private Label m_lblMidium;
+        private Label m_lblMedium;
         private Label m_lblMinimum;
         private Label m_lblInformation;
 
@@ -149,8 +149,8 @@ namespace miroLio
 
         public string LabelForMid
         {
-            get { return m_lblMidium.Text; }
-            set { m_lblMidium.Text = value; }
+            get { return m_lblMedium.Text; }
+            set { m_lblMedium.Text = value; }
         }
 
         public string LabelForMin
@@ -286,7 +286,7 @@ namespace miroLio
             m_LimitStrings = new List<ST_LIMITSTRING>();
             m_AxisXLabels = new List<Label>();
             m_lblMaximum = new Label();
-            m_lblMidium = new Label();
+            m_lblMedium = new Label();
             m_lblMinimum = new Label();
             m_lblInformation = new Label();
             m_fntDefault = new Font("Gulim", 9, FontStyle.Bold);
@@ -296,7 +296,7 @@ namespace miroLio
             InitFormControls();
 
             m_PictureBox.Controls.Add(m_lblInformation);
-            Controls.AddRange(new Control[] { m_PictureBox, m_lblMaximum, m_lblMidium, m_lblMinimum });
+            Controls.AddRange(new Control[] { m_PictureBox, m_lblMaximum, m_lblMedium, m_lblMinimum });
 
             // Double buffering reduces flicker of the panel on repaint.
             DoubleBuffered = true;
@@ -318,7 +318,7 @@ namespace miroLio
             m_penGridColor.Color = Color.FromArgb(0, 80, 40);
             m_penLineColor.Color = Color.FromArgb(0, 80, 40);
             m_lblMaximum.ForeColor = Color.Yellow;
-            m_lblMidium.ForeColor = Color.Yellow;
+            m_lblMedium.ForeColor = Color.Yellow;
             m_lblMinimum.ForeColor = Color.Yellow;
             m_lblInformation.ForeColor = Color.White;
             m_AxisXLabelColor = Color.Yellow;
@@ -355,12 +355,12 @@ namespace miroLio
             m_lblMaximum.TextAlign = ContentAlignment.MiddleRight;
 
             //middle label
-            m_lblMidium.Font = m_fntDefault;
-            m_lblMidium.AutoSize = false;
-            m_lblMidium.Size = new Size(nWidth, 12);
-            m_lblMidium.ForeColor = Color.Black;
-            m_lblMidium.Text = "0 bytes";
-            m_lblMidium.TextAlign = ContentAlignment.MiddleRight;
+            m_lblMedium.Font = m_fntDefault;
+            m_lblMedium.AutoSize = false;
+            m_lblMedium.Size = new Size(nWidth, 12);
+            m_lblMedium.ForeColor = Color.Black;
+            m_lblMedium.Text = "0 bytes";
+            m_lblMedium.TextAlign = ContentAlignment.MiddleRight;
 
             //bottom label
             m_lblMinimum.AutoSize = false;
@@ -720,13 +720,13 @@ namespace miroLio
         {
             int nYLabelPos = Height - 12;
             int nHeight = Height - 12;
-            int nPicHeigth = Height;
+            int nPicHeight = Height;
             int nWidth = m_nLeftMargin;
 
             if (m_bShowLabel == true)
             {
                 nHeight -= 15;
-                nPicHeigth -= 15;
+                nPicHeight -= 15;
             }
 
             // Pixels per sample so that m_nMaxViewCount samples fill the width less the 50 px
@@ -740,8 +740,8 @@ namespace miroLio
                 SetSecondWidth(nSecWidth);
             }
 
-            m_PictureBox.Size = new Size(Width - nWidth, nPicHeigth);
-            m_lblMidium.Location = new Point(0, nHeight / 2);
+            m_PictureBox.Size = new Size(Width - nWidth, nPicHeight);
+            m_lblMedium.Location = new Point(0, nHeight / 2);
             m_lblMinimum.Location = new Point(0, nHeight);
 
             //얼라이먼트때문에 먼가 빠지면 한방에 처리가 안됨

@@ -250,7 +250,7 @@ namespace TelsaTia.Performance
                     // The Tag holds the pool type and id, which are read back below and updated
                     // for each entry.
                     ST_MEMORYPOOL_ITEM stMemoryItem = new ST_MEMORYPOOL_ITEM();
-                    stMemoryItem.m_strMemotyType = a_strMemoryType;
+                    stMemoryItem.m_strMemoryType = a_strMemoryType;
                     stMemoryItem.m_nMemoryID = 0;
 
                     ListViewItem newLvItem
