@@ -329,7 +329,7 @@ namespace miroLio
             }
             catch (Exception e)
             {
-                System.Console.WriteLine("kmCAsyncSocket.AsyncReceive : {0}", e.Message);
+                System.Console.WriteLine("AsyncSocket.AsyncReceive : {0}", e.Message);
                 FireError(ESOCKET_STATUS.eSOCKET_FAIL_RECEIVE, e);
                 return;
             }
@@ -358,7 +358,7 @@ namespace miroLio
             }
             catch (Exception e)
             {
-                System.Console.WriteLine("kmCAsyncSocket.AsyncReceiveCallback : {0}", e.Message);
+                System.Console.WriteLine("AsyncSocket.AsyncReceiveCallback : {0}", e.Message);
                 FireError(ESOCKET_STATUS.eSOCKET_FAIL_RECEIVE, e);
                 return;
             }

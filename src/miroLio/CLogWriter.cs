@@ -93,9 +93,8 @@ namespace miroLio
                 else
                 {
                     sw = new StreamWriter(strPath);
-                    foreach(var item in a_arHostStatistics)
+                    foreach(ST_HOST_STATISTICS stHostStatistics in a_arHostStatistics)
                     {
-                        ST_HOST_STATISTICS stHostStatistics = item;
                         string strHeaderLine = string.Empty;
                         string strTypeLine = string.Empty;
 
@@ -137,9 +136,8 @@ namespace miroLio
                     }
                 }
 
-                foreach (var item in a_arHostStatistics)
+                foreach (ST_HOST_STATISTICS stHostStatistics in a_arHostStatistics)
                 {
-                    ST_HOST_STATISTICS stHostStatistics = item;                    
                     string strLine = string.Empty;
 
                     foreach (var innerItem in stHostStatistics.m_stHostData.m_stMemoryPool.m_arSmall)
@@ -207,9 +205,8 @@ namespace miroLio
                     sw.WriteLine(strtmp);
                 }
 
-                foreach (var item in a_arHostStatistics)
+                foreach (ST_HOST_STATISTICS stHostStatistics in a_arHostStatistics)
                 {
-                    ST_HOST_STATISTICS stHostStatistics = item;
                     ST_HOST_VIRTUALHOST stSumVirtualHost = new ST_HOST_VIRTUALHOST();
                     ST_HOST_SYSTEM_RESOURCE_CPU stSystemCPU = stHostStatistics.m_stHostData.m_stSystemResource.m_stSystemCPU;
                     ST_HOST_SOCKET stSocket = stHostStatistics.m_stHostData.m_stSocket;

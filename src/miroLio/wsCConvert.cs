@@ -89,7 +89,7 @@ namespace miroLio
                 }
                 catch (System.Exception e)
                 {
-                    Console.WriteLine("kmCConvert.StringToUInt32Array : {0}", e.Message);
+                    Console.WriteLine("wsCConvert.StringToUInt32Array : {0}", e.Message);
                 }
             }
 
@@ -298,7 +298,7 @@ namespace miroLio
         {
             // Pairs the readable size with the exact count grouped by thousands, e.g. 1536 gives
             // "1.50KB (1,536 byte)".
-            return string.Format("{0} ({1:###,###,###,###,###,##0} byte)", GetFileSize(a_nBytes), (long)a_nBytes);
+            return string.Format("{0} ({1:###,###,###,###,###,##0} byte)", GetFileSize(a_nBytes), a_nBytes);
         }
 
         /// <summary>
@@ -311,7 +311,7 @@ namespace miroLio
             double dblByte = 1000;
             // Bits with decimal steps of 1000, e.g. 1500 bytes = 12000 bits gives "12.00Kbps".
             // Anything from 1000 Tbps upward stays in Tbps.
-            double dblValue = (long)a_nByteSize * 8;
+            double dblValue = a_nByteSize * 8;
             if (dblValue == 0)
                 return dblValue.ToString() + "bps";
             else if (dblValue < dblByte)
@@ -400,7 +400,7 @@ namespace miroLio
         public static string FileSize(long a_nFileLength)
         {
             double dblByte = 1024;
-            double dblValue = (double)a_nFileLength;
+            double dblValue = a_nFileLength;
             if (a_nFileLength == 0)
                 return dblValue.ToString() + "bytes";
             else if (dblValue < dblByte)

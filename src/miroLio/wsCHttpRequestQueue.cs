@@ -14,7 +14,7 @@ namespace miroLio
     {
         private wsCHttpRequestQueue()
         {
-            Console.WriteLine("[scene25] Construct wsCHttpRequestQueue");
+            Console.WriteLine("Construct wsCHttpRequestQueue");
         }
         /// <summary>
         /// One handler per request type; these dictionary calls take no lock, so registration is

@@ -76,16 +76,15 @@ namespace miroLio
             wsCHttpResultArgs args = new wsCHttpResultArgs();
             args.m_stHttpInfo = a_stHttpInfo;
 
-            ST_HTTPREQ_INFO stHttpInfo = (ST_HTTPREQ_INFO)a_stHttpInfo;
             m_bIsUsing = true;
             try
             {
                 // Encoding.Default is the machine's ANSI code page, so non-ASCII body text can
                 // encode differently on each workstation.
-                byte[] bytepostdata = Encoding.Default.GetBytes(stHttpInfo.m_strBody);
+                byte[] bytepostdata = Encoding.Default.GetBytes(a_stHttpInfo.m_strBody);
 
-                m_WebRequest = (HttpWebRequest)HttpWebRequest.Create(stHttpInfo.m_strUrl);
-                m_WebRequest.Method = stHttpInfo.m_strMethod;
+                m_WebRequest = (HttpWebRequest)HttpWebRequest.Create(a_stHttpInfo.m_strUrl);
+                m_WebRequest.Method = a_stHttpInfo.m_strMethod;
                 m_WebRequest.UserAgent = this.UserAgent;
                 m_WebRequest.Timeout = this.TimeoutSec;
                 // ContentLength is the byte count, not the character count, so multi-byte
@@ -95,8 +94,8 @@ namespace miroLio
                 // server at once.
                 m_WebRequest.ServicePoint.ConnectionLimit = 100;
 
-                if (string.IsNullOrEmpty(stHttpInfo.m_strContentType)==false)
-                    m_WebRequest.ContentType = stHttpInfo.m_strContentType;
+                if (string.IsNullOrEmpty(a_stHttpInfo.m_strContentType)==false)
+                    m_WebRequest.ContentType = a_stHttpInfo.m_strContentType;
 
                 // An empty body skips opening the request stream, so GET requests with
                 // ContentLength 0 are not sent a body.
