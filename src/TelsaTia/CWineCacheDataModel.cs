@@ -198,9 +198,8 @@ namespace TelsaTia
             if (m_HttpRequestTimer.Enabled)
                 return;
 
-            // The interval is HTTP_REQ_TIME_MILLISEC multiplied by 1000, so that constant is
-            // treated as seconds here; a value of 5 gives a 5000 ms poll.
-            m_HttpRequestTimer.Interval = wsCDefine.HTTP_REQ_TIME_MILLISEC * 1000;
+            // HTTP_REQ_TIME_SEC is in seconds; a value of 5 gives a 5000 ms poll.
+            m_HttpRequestTimer.Interval = wsCDefine.HTTP_REQ_TIME_SEC * 1000;
             m_HttpRequestTimer.Start();
         }
 

@@ -139,7 +139,7 @@ namespace TelsaTia
                 // This timer only refreshes the clock label. For example, a value of 1 gives a
                 // 1000 ms tick. The interval is read once here, so later changes to the shared
                 // value do not alter this timer.
-                m_Timer.Interval = wsCDefine.HTTP_REQ_TIME_MILLISEC * 1000;
+                m_Timer.Interval = wsCDefine.HTTP_REQ_TIME_SEC * 1000;
                 m_Timer.Start();
 
 
@@ -251,7 +251,7 @@ namespace TelsaTia
 
                     // This sets a value shared across the program before polling starts. It is set
                     // again on every connect, not only the first.
-                    wsCDefine.HTTP_REQ_TIME_MILLISEC = 1;
+                    wsCDefine.HTTP_REQ_TIME_SEC = 1;
                     m_WineCacheDataModel.StartTimer();
 
                     // If this node is already the one being refreshed, it is left as is so its
@@ -357,7 +357,7 @@ namespace TelsaTia
                                     return;
                                 }
 
-                                wsCDefine.HTTP_REQ_TIME_MILLISEC = 1;
+                                wsCDefine.HTTP_REQ_TIME_SEC = 1;
                                 m_WineCacheDataModel.StartTimer();
 
                                 if (m_stCurUpdateNodeItem.Equals(stNodeItem))

@@ -761,7 +761,7 @@ namespace TelsaTia
             }
             
             // Set only after the URL is accepted, so the timer starts with this request interval.
-            miroLio.wsCDefine.HTTP_REQ_TIME_MILLISEC = 1;
+            miroLio.wsCDefine.HTTP_REQ_TIME_SEC = 1;
             SetButtonEnable(true);
             m_WineCacheDataModel.StartTimer();
             return true;

@@ -17,7 +17,7 @@ namespace miroLio
         }
 
 
-        public static int     HTTP_REQ_TIME_MILLISEC = 1;
+        public static int     HTTP_REQ_TIME_SEC = 1;
 
         public static string  HTTP_REQ_IPADDRESS = string.Empty;
         public static int     HTTP_REQ_PORT = 0;
