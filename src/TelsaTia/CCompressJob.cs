@@ -56,10 +56,9 @@ namespace TelsaTia
         }
 
         /// <summary>
-        /// Despite its name this checks nothing; it always queues a compression run on the thread
-        /// pool and returns true.
+        /// Queues a compression run on the thread pool and returns true.
         /// </summary>
-        public bool CheckStartTime()
+        public bool StartCompress()
         {
             ThreadPool.QueueUserWorkItem(DoCompress);
 

@@ -36,7 +36,7 @@ namespace TelsaTia
                 // МЊДсРЧ HttpRequest Queue ЛчПы
                 wsCHttpRequestQueue.InitializeQueue();
                 // 지난 XML 로그를 압축 백업한다.
-                new CCompressJob().CheckStartTime();
+                new CCompressJob().StartCompress();
 
 
                 // Blocks until the main form closes; the queue set up just before has to stay

@@ -123,7 +123,7 @@ namespace TelsaTia.Tests
             foreach (string strName in arNames) File.WriteAllText(Path.Combine(XML_LOG_PATH, strName), "<Host Name='" + strName + "' />");
             File.WriteAllText(Path.Combine(XML_LOG_PATH, "notes.xml"), "<Notes />");
 
-            Assert.True(new CCompressJob().CheckStartTime());
+            Assert.True(new CCompressJob().StartCompress());
             string strBackup = Path.Combine(RunningProgram.TEMP_PATH, "Backup");
             Assert.True(UI.Pump(() => XmlLogs() == 1));
 

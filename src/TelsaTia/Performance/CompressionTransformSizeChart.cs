@@ -91,13 +91,12 @@ namespace TelsaTia.Performance
                 }
             }
 
-            // The name says "Time" but it holds a byte size; it is converted to KB before it is
-            // plotted.
-            Int64 unTime = a_stGraphHostItem.m_stVirtualHost.m_stCompression.m_nAvgSrcSize;
+            // The byte size is converted to KB before it is plotted.
+            Int64 nSize = a_stGraphHostItem.m_stVirtualHost.m_stCompression.m_nAvgSrcSize;
             // This must be in KB so it lines up with the K-based limit labels above.
-            m_LineChart.AddValue(m_unSrcSize, wsCConvert.GetBytesToKB(unTime));
-            unTime = a_stGraphHostItem.m_stVirtualHost.m_stCompression.m_nAvgDestSize;
-            m_LineChart.AddValue(m_unDestSize, wsCConvert.GetBytesToKB(unTime));
+            m_LineChart.AddValue(m_unSrcSize, wsCConvert.GetBytesToKB(nSize));
+            nSize = a_stGraphHostItem.m_stVirtualHost.m_stCompression.m_nAvgDestSize;
+            m_LineChart.AddValue(m_unDestSize, wsCConvert.GetBytesToKB(nSize));
         }
 
         public override void UpdateGraphLabel(ST_GRAPH_HOST_ITEM a_stGraphHostItem, EWCSM_CONTROL_TYPE a_eType, ST_LINECHART_INFO[] a_arrLineChartInfos)
